@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class LessIciclePowerup :  ActivePowerup {
+    public Powerups.LessIciclePowerupDescription lessIciclePowerupDescription
+    {
+        get
+        {
+            return powerupDescription as Powerups.LessIciclePowerupDescription;
+        }
+    }
+}

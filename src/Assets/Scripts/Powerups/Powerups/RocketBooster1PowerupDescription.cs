@@ -1,0 +1,13 @@
+using Upgrades.Descriptions;
+using UnityEngine;
+using LitJson;
+
+namespace Powerups
+{
+    public class RocketBooster1PowerupDescription : RocketBoosterPowerupDescription
+    {
+        public RocketBooster1PowerupDescription(int id) : base(id, "PowerupRocket300Name", "rocketbooster1", 300, 300)
+        {
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using Upgrades.Descriptions;
+using UnityEngine;
+using LitJson;
+
+namespace Powerups
+{
+    public class RocketBooster2PowerupDescription : RocketBoosterPowerupDescription
+    {
+        public RocketBooster2PowerupDescription(int id) : base(id, "PowerupRocket500Name", "rocketbooster2", 500, 500)
+        {
+        }
+    }
+}

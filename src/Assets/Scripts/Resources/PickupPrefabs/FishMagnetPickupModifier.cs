@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class FishMagnetPickupModifier : PickupModifier {
+	public FishMagnetPowerup fishMagnetPowerup;
+	
+	public FishMagnetPickupModifier(FishMagnetPowerup fishMagnetPowerup) {
+		this.fishMagnetPowerup = fishMagnetPowerup;
+	}
+
+	public override GameObject ModifyPickup(GameObject pickup) {
+		fishMagnetPowerup.SetFishMagnetEffect(pickup, true);
+		
+		return pickup;
+	}
+}

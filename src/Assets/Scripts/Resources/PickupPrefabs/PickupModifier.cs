@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public abstract class PickupModifier {
+	public abstract GameObject ModifyPickup(GameObject pickup);
+}

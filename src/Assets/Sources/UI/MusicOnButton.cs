@@ -1,0 +1,8 @@
+using UnityEngine;
+using Utils;
+
+public class MusicOnButton : MonoBehaviour {
+    void OnClick() {
+        AudioUtils.SetMusic(true);
+    }
+}

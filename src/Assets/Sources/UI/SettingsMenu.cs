@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class SettingsMenu : MenuBase
+{
+	void OnEnable()
+	{
+		AnalyticManager.LogScreen("Settings Screen");
+	}
+}

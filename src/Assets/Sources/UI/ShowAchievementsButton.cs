@@ -1,0 +1,10 @@
+using UnityEngine;
+using Social;
+
+public class ShowAchievementsButton : MonoBehaviour
+{
+	public void OnClick()
+	{		
+		MainController.instance.socialPlatformManager.ShowAchievementsUI();
+	}
+}

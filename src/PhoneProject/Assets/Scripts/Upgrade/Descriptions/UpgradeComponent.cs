@@ -1,0 +1,9 @@
+namespace Upgrades.Descriptions
+{
+    public abstract class UpgradeComponent
+	{
+		public UpgradeComponent()
+		{
+		}
+	}
+}

@@ -1,0 +1,12 @@
+namespace Upgrades.Descriptions
+{
+	public class FishAppearFrequencyUpgradeComponent : UpgradeComponent
+	{
+		public float frequency;
+		
+		public FishAppearFrequencyUpgradeComponent (float frequency)
+		{
+			this.frequency = frequency;
+		}
+	}
+}

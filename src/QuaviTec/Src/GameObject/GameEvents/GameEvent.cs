@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace GameEvents
+{
+    public class GameEvent
+    {
+    }
+}

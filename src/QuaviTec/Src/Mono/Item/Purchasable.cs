@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Item
+{
+    public class Purchasable
+    {
+        public int cost;
+    }
+}

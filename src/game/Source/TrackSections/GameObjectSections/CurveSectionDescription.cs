@@ -1,0 +1,7 @@
+namespace TrackSections {
+	public class CurveSectionDescription : GameObjectSectionDescription {
+		public override TrackSection CreateTrackSection() {
+			return new CurveSection(this, names);
+		}
+	}
+}

@@ -1,0 +1,13 @@
+using Requirements;
+
+
+namespace Modifiers {
+	public class SetTrackSectionWeightMaxModifier : ValueModifier {
+		public SetTrackSectionWeightMaxModifier() {
+		}
+
+		public override float Apply(float valueToModify, LevelContext levelContext) {
+			return 1073741824.0f;
+		}
+	}
+}
