@@ -46,7 +46,7 @@ public class CoinShopEntry : MenuElement {
         MainController.instance.purchaseManager.purchaseSuccessful += OnPurchaseSuccessful;
         MainController.instance.purchaseManager.purchaseFailed += OnPurchaseFailed;
         MainController.instance.purchaseManager.purchaseCancelled += OnPurchaseCancelled;
-        MainController.instance.purchaseManager.PurchaseProduct(coinPack.id);
+        MainController.instance.purchaseManager.PurchaseProduct(coinPack.id, 1);
        
         AnalyticManager.AddEventParam("CoinpackId", coinPack.id);
         AnalyticManager.LogEvent("PurchaseCoinPress");

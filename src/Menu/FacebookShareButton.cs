@@ -21,7 +21,7 @@ public class FacebookShareButton : MenuElement {
 	
 	private IEnumerator ShowShareMenu() {
 		yield return MainController.instance.StartCoroutine(gameOverMenu.CaptureScreenShot());
-		menuBase.ActivateNextMenu(shareMenu, false);
+		menuBase.ActivateNextMenu(shareMenu, false, false);
 		LocalizationUtils.SetReplacementText("distance",Mathf.FloorToInt(MainGame.instance.distance).ToString());
 		shareMenu.SetCaption(LocalizationUtils.Get("Default Facebook Caption"));
 

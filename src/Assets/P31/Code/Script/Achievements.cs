@@ -7,6 +7,7 @@ using Achievements.Descriptions;
 
 namespace Achievements
 {
+	using Social = UnityEngine.Social;
 	public class CollectFishAchievement : Achievement {
 		public CollectFishAchievement(AchievementDescription description,AchievementManager manager):base(description,manager)
 		{

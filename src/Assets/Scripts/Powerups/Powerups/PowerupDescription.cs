@@ -1,7 +1,6 @@
 using Upgrades;
 using Upgrades.Descriptions;
 using UnityEngine;
-using LitJson;
 
 namespace Powerups
 {

@@ -1,6 +1,5 @@
 using Upgrades.Descriptions;
 using UnityEngine;
-using LitJson;
 
 namespace Powerups
 {

@@ -7,7 +7,7 @@ namespace Upgrades.Descriptions {
 		public string description;
 		public UpgradeComponent[] upgradeComponents;
 		
-		public UpgradeLevelDescription(int level, int cost, string description, UpgradeComponent[] upgradeComponents) {
+		public UpgradeLevelDescription(int level, int cost, string description, params UpgradeComponent[] upgradeComponents) {
 			this.level = level;
 			this.cost = cost;
 			this.description = description;

@@ -210,7 +210,7 @@ public class UIController : MonoBehaviour
         }
         if (MainController.instance.platform.SupportNativeLoadingAnimation())
         {
-            MainController.instance.platform.ShowNativeLoadingAnimation();
+            MainController.instance.platform.ShowNativeLoadingAnimation(null);
         }
     }
 

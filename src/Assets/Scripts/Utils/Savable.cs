@@ -1,0 +1,7 @@
+using System.IO;
+
+public interface Savable
+{
+	void WriteSaveData(BinaryWriter writer);
+	void ReadSaveData(BinaryReader reader);
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PlayButton : MenuElement
+{
+	public void OnClick()
+	{
+		MainController.instance.SetRootScene("Scenes/MainGameScene");
+	}
+}

@@ -1,0 +1,115 @@
+// Stand-in for NGUI's button behaviours: UIButtonColor, UIButtonScale, UIImageButton, UICheckbox and UIInput.
+using UnityEngine;
+
+public class UIButtonColor : MonoBehaviour
+{
+	public GameObject tweenTarget;
+	public Color hover = new Color(0.6f, 1f, 0.2f, 1f);
+	public Color pressed = Color.grey;
+	public float duration = 0.2f;
+
+	UIWidget widget;
+	Color normal;
+
+	void OnPress(bool isPressed)
+	{
+		if (!enabled)
+		{
+			return;
+		}
+		if (widget == null)
+		{
+			widget = (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UIWidget>();
+			if (widget == null)
+			{
+				return;
+			}
+			normal = widget.color;
+		}
+		widget.color = isPressed ? pressed : normal;
+	}
+}
+
+public class UIButtonScale : MonoBehaviour
+{
+	public Transform tweenTarget;
+	public Vector3 hover = new Vector3(1.1f, 1.1f, 1.1f);
+	public Vector3 pressed = new Vector3(1.05f, 1.05f, 1.05f);
+	public float duration = 0.2f;
+
+	bool started;
+	Vector3 normal;
+
+	void OnPress(bool isPressed)
+	{
+		if (!enabled)
+		{
+			return;
+		}
+		if (!started)
+		{
+			started = true;
+			if (tweenTarget == null)
+			{
+				tweenTarget = transform;
+			}
+			normal = tweenTarget.localScale;
+		}
+		tweenTarget.localScale = isPressed ? Vector3.Scale(normal, pressed) : normal;
+	}
+}
+
+public class UIImageButton : MonoBehaviour
+{
+	public UISprite target;
+	public string normalSprite;
+	public string pressedSprite;
+
+	void OnPress(bool isPressed)
+	{
+		if (enabled && target != null)
+		{
+			target.spriteName = isPressed ? pressedSprite : normalSprite;
+			target.MakePixelPerfect();
+		}
+	}
+}
+
+public class UICheckbox : MonoBehaviour
+{
+	public bool startsChecked = true;
+	public bool isChecked = true;
+
+	void Start()
+	{
+		isChecked = startsChecked;
+	}
+
+	void OnClick()
+	{
+		if (enabled)
+		{
+			isChecked = !isChecked;
+		}
+	}
+}
+
+public class UIInput : MonoBehaviour
+{
+	public UILabel label;
+
+	string value = "";
+
+	public string text
+	{
+		get { return value; }
+		set
+		{
+			this.value = value;
+			if (label != null)
+			{
+				label.text = value;
+			}
+		}
+	}
+}

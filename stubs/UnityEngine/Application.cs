@@ -1,0 +1,44 @@
+// Stand-in for Unity's Application: platform and data folder are settings of the Player.
+using System.IO;
+
+namespace UnityEngine
+{
+	public enum RuntimePlatform
+	{
+		OSXEditor = 0,
+		OSXPlayer = 1,
+		WindowsPlayer = 2,
+		WindowsEditor = 7,
+		IPhonePlayer = 8,
+		Android = 11,
+		LinuxPlayer = 13
+	}
+
+	public static class Application
+	{
+		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
+		public static string persistentDataPath { get; set; } = Path.GetTempPath();
+
+		public static bool isEditor
+		{
+			get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor; }
+		}
+
+		public static void OpenURL(string url)
+		{
+			Debug.Log("Application.OpenURL " + url);
+		}
+
+		public static void Quit()
+		{
+			Debug.Log("Application.Quit");
+		}
+
+		public static void CaptureScreenshot(string filename)
+		{
+			string path = Path.Combine(persistentDataPath, filename);
+			File.WriteAllBytes(path, new Texture2D(Screen.width, Screen.height).EncodeToPNG());
+			Debug.Log("Application.CaptureScreenshot " + path);
+		}
+	}
+}

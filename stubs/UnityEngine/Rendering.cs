@@ -1,0 +1,177 @@
+// Stand-in for Unity's renderers, meshes, materials, shaders, text meshes, particle systems and gizmos: data only, nothing is drawn.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public class Renderer : Component
+	{
+		public bool enabled = true;
+		public Material[] sharedMaterials = new Material[0];
+		[NonSerialized] Material instance;
+
+		public Material sharedMaterial
+		{
+			get { return sharedMaterials.Length > 0 ? sharedMaterials[0] : null; }
+			set
+			{
+				if (sharedMaterials.Length == 0)
+				{
+					sharedMaterials = new Material[1];
+				}
+				sharedMaterials[0] = value;
+			}
+		}
+
+		public Material material
+		{
+			get
+			{
+				if (instance == null || !ReferenceEquals(instance, sharedMaterial))
+				{
+					instance = sharedMaterial != null ? new Material(sharedMaterial) : new Material();
+					sharedMaterial = instance;
+				}
+				return instance;
+			}
+			set { sharedMaterial = value; }
+		}
+	}
+
+	public class MeshRenderer : Renderer
+	{
+	}
+
+	public class SkinnedMeshRenderer : Renderer
+	{
+		public Mesh sharedMesh;
+	}
+
+	public class MeshFilter : Component
+	{
+		public Mesh sharedMesh;
+	}
+
+	public class Mesh : Object
+	{
+	}
+
+	public class Shader : Object
+	{
+		public static Shader Find(string name)
+		{
+			return new Shader { name = name };
+		}
+	}
+
+	public class Material : Object
+	{
+		public Shader shader;
+		Dictionary<string, object> values = new Dictionary<string, object>();
+
+		public Material()
+		{
+		}
+
+		public Material(Material source)
+		{
+			name = source.name;
+			shader = source.shader;
+			values = new Dictionary<string, object>(source.values);
+		}
+
+		T Get<T>(string property, T fallback)
+		{
+			object value;
+			return values.TryGetValue(property, out value) ? (T)value : fallback;
+		}
+
+		public Color color
+		{
+			get { return Get("_Color", Color.white); }
+			set { values["_Color"] = value; }
+		}
+
+		public Texture mainTexture
+		{
+			get { return Get<Texture>("_MainTex", null); }
+			set { values["_MainTex"] = value; }
+		}
+
+		public Vector2 mainTextureScale
+		{
+			get { return Get("_MainTex_Scale", new Vector2(1f, 1f)); }
+			set { values["_MainTex_Scale"] = value; }
+		}
+
+		public Vector2 mainTextureOffset
+		{
+			get { return Get("_MainTex_Offset", new Vector2(0f, 0f)); }
+			set { values["_MainTex_Offset"] = value; }
+		}
+
+		public float GetFloat(string property)
+		{
+			return Get(property, 0f);
+		}
+
+		public Vector4 GetVector(string property)
+		{
+			return Get(property, new Vector4(0f, 0f, 0f, 0f));
+		}
+
+		public void SetVector(string property, Vector4 vector)
+		{
+			values[property] = vector;
+		}
+
+		public void SetMatrix(string property, Matrix4x4 matrix)
+		{
+			values[property] = matrix;
+		}
+	}
+
+	public class TextMesh : Component
+	{
+		public string text;
+	}
+
+	public class ParticleSystem : Component
+	{
+		public float duration = 5f;
+		public bool loop = true;
+		[NonSerialized] float startTime = float.NaN;
+
+		public bool isPlaying
+		{
+			get { return !float.IsNaN(startTime) && (loop || Time.time - startTime < duration); }
+		}
+
+		public void Play()
+		{
+			startTime = Time.time;
+		}
+
+		public void Stop()
+		{
+			startTime = float.NaN;
+		}
+	}
+
+	public static class Gizmos
+	{
+		public static Color color;
+
+		public static void DrawSphere(Vector3 center, float radius)
+		{
+		}
+
+		public static void DrawRay(Ray ray)
+		{
+		}
+
+		public static void DrawLine(Vector3 from, Vector3 to)
+		{
+		}
+	}
+}

@@ -1,0 +1,269 @@
+// Stand-in for Unity's Social API on GameCenter: the local user signs in at once, friends and their scores come from tests, reports stay in memory.
+using System;
+using System.Collections.Generic;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine.SocialPlatforms
+{
+	public enum UserScope
+	{
+		Global,
+		FriendsOnly
+	}
+
+	public enum TimeScope
+	{
+		Today,
+		Week,
+		AllTime
+	}
+
+	public struct Range
+	{
+		public int from;
+		public int count;
+
+		public Range(int fromValue, int valueCount)
+		{
+			from = fromValue;
+			count = valueCount;
+		}
+	}
+
+	public interface IUserProfile
+	{
+		string userName { get; }
+		string id { get; }
+		Texture2D image { get; }
+	}
+
+	public interface ILocalUser : IUserProfile
+	{
+		bool authenticated { get; }
+		IUserProfile[] friends { get; }
+		void Authenticate(Action<bool> callback);
+		void LoadFriends(Action<bool> callback);
+	}
+
+	public interface IScore
+	{
+		string leaderboardID { get; }
+		string userID { get; }
+		long value { get; }
+		int rank { get; }
+	}
+
+	public interface IAchievement
+	{
+		string id { get; }
+		double percentCompleted { get; }
+		bool completed { get; }
+	}
+
+	public interface ILeaderboard
+	{
+		string id { get; set; }
+		UserScope userScope { get; set; }
+		TimeScope timeScope { get; set; }
+		Range range { get; set; }
+		bool loading { get; }
+		IScore[] scores { get; }
+		IScore localUserScore { get; }
+		void SetUserFilter(string[] userIDs);
+		void LoadScores(Action<bool> callback);
+	}
+}
+
+namespace UnityEngine.SocialPlatforms.GameCenter
+{
+	public class GameCenterPlatform
+	{
+		public static void ResetAllAchievements(Action<bool> callback)
+		{
+			Social.ResetAchievements();
+			callback?.Invoke(true);
+		}
+	}
+}
+
+namespace UnityEngine
+{
+	public static class Social
+	{
+		class UserProfile : IUserProfile
+		{
+			public string userName { get; set; }
+			public string id { get; set; }
+			public Texture2D image { get; set; }
+		}
+
+		class LocalUser : UserProfile, ILocalUser
+		{
+			public bool authenticated { get; set; }
+			public IUserProfile[] friends { get; set; } = new IUserProfile[0];
+
+			public void Authenticate(Action<bool> callback)
+			{
+				authenticated = true;
+				callback?.Invoke(true);
+			}
+
+			public void LoadFriends(Action<bool> callback)
+			{
+				if (authenticated)
+				{
+					friends = Social.friends.ToArray();
+				}
+				callback?.Invoke(authenticated);
+			}
+		}
+
+		class Score : IScore
+		{
+			public string leaderboardID { get; set; }
+			public string userID { get; set; }
+			public long value { get; set; }
+			public int rank { get; set; }
+		}
+
+		class Achievement : IAchievement
+		{
+			public string id { get; set; }
+			public double percentCompleted { get; set; }
+
+			public bool completed
+			{
+				get { return percentCompleted >= 100.0; }
+			}
+		}
+
+		class Leaderboard : ILeaderboard
+		{
+			public string id { get; set; }
+			public UserScope userScope { get; set; }
+			public TimeScope timeScope { get; set; } = TimeScope.AllTime;
+			public SocialPlatforms.Range range { get; set; } = new SocialPlatforms.Range(1, 10);
+			public bool loading { get { return false; } }
+			public IScore[] scores { get; set; } = new IScore[0];
+			public IScore localUserScore { get; set; }
+			string[] filter;
+
+			public void SetUserFilter(string[] userIDs)
+			{
+				filter = userIDs;
+			}
+
+			public void LoadScores(Action<bool> callback)
+			{
+				List<Score> board = Ranked(id, userScope == UserScope.FriendsOnly);
+				localUserScore = board.Find(s => s.userID == user.id) ?? new Score { leaderboardID = id, userID = user.id };
+				board.RemoveAll(s => filter != null && Array.IndexOf(filter, s.userID) < 0);
+				int from = Math.Min(Math.Max(range.from - 1, 0), board.Count);
+				scores = board.GetRange(from, Math.Min(range.count, board.Count - from)).ToArray();
+				callback?.Invoke(user.authenticated);
+			}
+		}
+
+		static LocalUser user;
+		static List<UserProfile> friends;
+		static List<Score> reported;
+		static List<Achievement> achievements;
+
+		static Social()
+		{
+			Player.reset += Reset;
+			Reset();
+		}
+
+		static void Reset()
+		{
+			user = new LocalUser { id = "G:1", userName = "Player" };
+			friends = new List<UserProfile>();
+			reported = new List<Score>();
+			achievements = new List<Achievement>();
+		}
+
+		public static ILocalUser localUser
+		{
+			get { return user; }
+		}
+
+		public static void AddFriend(string id, string name, string leaderboardID, long score)
+		{
+			if (!friends.Exists(f => f.id == id))
+			{
+				friends.Add(new UserProfile { id = id, userName = name });
+			}
+			reported.RemoveAll(s => s.userID == id && s.leaderboardID == leaderboardID);
+			reported.Add(new Score { leaderboardID = leaderboardID, userID = id, value = score });
+		}
+
+		static List<Score> Ranked(string leaderboardID, bool friendsOnly)
+		{
+			List<Score> board = reported.FindAll(s => s.leaderboardID == leaderboardID && (!friendsOnly || s.userID == user.id || friends.Exists(f => f.id == s.userID)));
+			board.Sort((a, b) => b.value.CompareTo(a.value));
+			return board.ConvertAll(s => new Score { leaderboardID = s.leaderboardID, userID = s.userID, value = s.value, rank = board.IndexOf(s) + 1 });
+		}
+
+		public static void ReportScore(long score, string board, Action<bool> callback)
+		{
+			if (user.authenticated)
+			{
+				Score best = reported.Find(s => s.userID == user.id && s.leaderboardID == board);
+				if (best == null)
+				{
+					reported.Add(new Score { leaderboardID = board, userID = user.id, value = score });
+				}
+				else
+				{
+					best.value = Math.Max(best.value, score);
+				}
+			}
+			callback?.Invoke(user.authenticated);
+		}
+
+		public static void LoadScores(string leaderboardID, Action<IScore[]> callback)
+		{
+			callback?.Invoke(Ranked(leaderboardID, false).ToArray());
+		}
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			if (user.authenticated)
+			{
+				Achievement achievement = achievements.Find(a => a.id == achievementID);
+				if (achievement == null)
+				{
+					achievements.Add(achievement = new Achievement { id = achievementID });
+				}
+				achievement.percentCompleted = Math.Max(achievement.percentCompleted, progress);
+			}
+			callback?.Invoke(user.authenticated);
+		}
+
+		public static void LoadAchievements(Action<IAchievement[]> callback)
+		{
+			callback?.Invoke(user.authenticated ? achievements.ToArray() : null);
+		}
+
+		internal static void ResetAchievements()
+		{
+			achievements.Clear();
+		}
+
+		public static ILeaderboard CreateLeaderboard()
+		{
+			return new Leaderboard();
+		}
+
+		public static void ShowAchievementsUI()
+		{
+			Debug.Log("Social.ShowAchievementsUI");
+		}
+
+		public static void ShowLeaderboardUI()
+		{
+			Debug.Log("Social.ShowLeaderboardUI");
+		}
+	}
+}
