@@ -18,18 +18,17 @@ namespace UnityEngine
 		{
 			XmlDocument doc = new XmlDocument();
 			doc.Load(file);
-			List<Action> assignments = new List<Action>();
-			GameObject root = null;
-			root = Build(doc.DocumentElement, null, assignments, () => root, file);
+			List<Action<GameObject>> assignments = new List<Action<GameObject>>();
+			GameObject root = Build(doc.DocumentElement, null, assignments, file);
 			if (!doc.DocumentElement.HasAttribute("name"))
 			{
 				root.name = name;
 			}
-			assignments.ForEach(a => a());
+			assignments.ForEach(a => a(root));
 			return root;
 		}
 
-		static GameObject Build(XmlElement e, Transform parent, List<Action> assignments, Func<GameObject> root, string file)
+		static GameObject Build(XmlElement e, Transform parent, List<Action<GameObject>> assignments, string file)
 		{
 			GameObject go = new GameObject(e.HasAttribute("name") ? e.GetAttribute("name") : "GameObject", false);
 			Transform t = go.transform;
@@ -64,7 +63,7 @@ namespace UnityEngine
 				{
 					if (child.Name == "gameObject")
 					{
-						Build(child, t, assignments, root, file);
+						Build(child, t, assignments, file);
 					}
 					else if (child.Name == "component")
 					{
@@ -79,7 +78,7 @@ namespace UnityEngine
 						{
 							if (a.Name != "type")
 							{
-								Assign(c, a.Name, a.Value, assignments, root, file);
+								Assign(c, a.Name, a.Value, assignments, file);
 							}
 						}
 					}
@@ -88,7 +87,7 @@ namespace UnityEngine
 			return go;
 		}
 
-		static void Assign(Component c, string member, string value, List<Action> assignments, Func<GameObject> root, string file)
+		static void Assign(Component c, string member, string value, List<Action<GameObject>> assignments, string file)
 		{
 			Type type = c.GetType();
 			FieldInfo f = type.GetField(member, BindingFlags.Instance | BindingFlags.Public);
@@ -98,9 +97,9 @@ namespace UnityEngine
 				throw new FormatException(file + ": " + type.Name + " has no public field or property " + member);
 			}
 			Type target = f != null ? f.FieldType : p.PropertyType;
-			assignments.Add(() =>
+			assignments.Add(root =>
 			{
-				object v = Parse(target, value, root(), file);
+				object v = Parse(target, value, root, file);
 				if (f != null)
 				{
 					f.SetValue(c, v);
@@ -123,7 +122,7 @@ namespace UnityEngine
 			{
 				return Enum.Parse(type, value, true);
 			}
-			if (type.IsPrimitive || type == typeof(decimal))
+			if (type.IsPrimitive)
 			{
 				return Convert.ChangeType(value, type, inv);
 			}
@@ -247,9 +246,9 @@ namespace UnityEngine
 					{
 						try
 						{
-							Assembly.LoadFrom(dll);
+							Assembly.Load(AssemblyName.GetAssemblyName(dll));
 						}
-						catch (BadImageFormatException)
+						catch (Exception e) when (e is BadImageFormatException || e is IOException)
 						{
 						}
 					}

@@ -1,0 +1,41 @@
+using System;
+using UnityEngine;
+
+public static class Program
+{
+	public static void Main(string[] args)
+	{
+		string data = null;
+		RuntimePlatform platform = RuntimePlatform.Android;
+		int seed = 0;
+		for (int i = 0; i + 1 < args.Length; i += 2)
+		{
+			switch (args[i])
+			{
+				case "--data": data = args[i + 1]; break;
+				case "--platform": platform = Enum.Parse<RuntimePlatform>(args[i + 1]); break;
+				case "--seed": seed = int.Parse(args[i + 1]); break;
+			}
+		}
+		if (data == null)
+		{
+			Console.Error.WriteLine("usage: player --data DIR [--platform IPhonePlayer] [--seed N]");
+			Environment.Exit(2);
+		}
+		Host.Start(data, platform, seed);
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			Console.WriteLine("> " + line);
+			string output = Host.Execute(line.Trim());
+			if (output.Length > 0)
+			{
+				Console.Write(output.EndsWith("\n") ? output : output + "\n");
+			}
+			if (line.Trim() == "quit")
+			{
+				break;
+			}
+		}
+	}
+}
