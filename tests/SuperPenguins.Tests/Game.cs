@@ -1,5 +1,9 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -20,8 +24,56 @@ public sealed class Game : IDisposable
 	public void Start(RuntimePlatform platform = RuntimePlatform.Android)
 	{
 		Console.SetOut(log);
+		ForgetGameStatics();
 		Host.Start(data, platform);
-		Player.Frames(2);
+		Player.Frames(5);
+	}
+
+	static List<(FieldInfo field, object value, object[] items)> initialStatics;
+
+	static void ForgetGameStatics()
+	{
+		if (initialStatics == null)
+		{
+			initialStatics = new List<(FieldInfo, object, object[])>();
+			foreach (Type type in typeof(MainController).Assembly.GetTypes().Where(type => !type.ContainsGenericParameters))
+			{
+				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(field => !field.IsLiteral))
+				{
+					object value = field.GetValue(null);
+					object[] items = value is IDictionary dictionary ? Entries(dictionary) : value is IList list && !(value is Array) ? list.Cast<object>().ToArray() : null;
+					initialStatics.Add((field, value, items));
+				}
+			}
+			return;
+		}
+		foreach ((FieldInfo field, object value, object[] items) in initialStatics)
+		{
+			if (!field.IsInitOnly)
+			{
+				field.SetValue(null, value);
+			}
+			if (value is IDictionary dictionary)
+			{
+				dictionary.Clear();
+				Array.ForEach(items, item => dictionary.Add(((DictionaryEntry)item).Key, ((DictionaryEntry)item).Value));
+			}
+			else if (items != null)
+			{
+				((IList)value).Clear();
+				Array.ForEach(items, item => ((IList)value).Add(item));
+			}
+		}
+	}
+
+	static object[] Entries(IDictionary dictionary)
+	{
+		List<object> entries = new List<object>();
+		for (IDictionaryEnumerator e = dictionary.GetEnumerator(); e.MoveNext();)
+		{
+			entries.Add(e.Entry);
+		}
+		return entries.ToArray();
 	}
 
 	public string Do(params string[] commands)
@@ -53,7 +105,8 @@ public sealed class Game : IDisposable
 	public void Dispose()
 	{
 		Console.SetOut(console);
-		Assert.DoesNotContain("Exception: ", Log);
+		int at = Log.IndexOf("Exception: ");
+		Assert.True(at < 0, at < 0 ? "" : Log.Substring(at, Math.Min(1500, Log.Length - at)));
 		Directory.Delete(data, true);
 	}
 }
