@@ -31,6 +31,7 @@ namespace UnityEngine
 
 		public static void Quit()
 		{
+			Player.Quit();
 			Debug.Log("Application.Quit");
 		}
 

@@ -67,11 +67,11 @@ namespace UnityEngine
 
 		public void SetActiveRecursively(bool state)
 		{
-			active = state;
 			foreach (Transform child in transform)
 			{
 				child.gameObject.SetActiveRecursively(state);
 			}
+			active = state;
 		}
 
 		internal void Attach(Component c)

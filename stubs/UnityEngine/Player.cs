@@ -44,6 +44,7 @@ namespace UnityEngine
 
 		public static void Step()
 		{
+			DestroyDue();
 			Time.frameCount++;
 			Time.deltaTime = frameLength * Time.timeScale;
 			Time.time += Time.deltaTime;
@@ -78,6 +79,12 @@ namespace UnityEngine
 				}
 			}
 			coroutines.RemoveAll(co => co.done);
+			DestroyDue();
+			Input.EndFrame();
+		}
+
+		static void DestroyDue()
+		{
 			for (int i = 0; i < doomed.Count; i++)
 			{
 				if (doomed[i].Value <= Time.time + 1e-4f)
@@ -90,7 +97,6 @@ namespace UnityEngine
 					}
 				}
 			}
-			Input.EndFrame();
 		}
 
 		public static void Frames(int n)

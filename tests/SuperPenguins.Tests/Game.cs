@@ -36,7 +36,7 @@ public sealed class Game : IDisposable
 		if (initialStatics == null)
 		{
 			initialStatics = new List<(FieldInfo, object, object[])>();
-			foreach (Type type in typeof(MainController).Assembly.GetTypes().Where(type => !type.ContainsGenericParameters))
+			foreach (Type type in typeof(MainController).Assembly.GetTypes().Concat(typeof(UICamera).Assembly.GetTypes()).Where(type => !type.ContainsGenericParameters))
 			{
 				foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(field => !field.IsLiteral))
 				{

@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FriendMarkerSettingEntry : MonoBehaviour
 {
-	void Start()
+	void OnEnable()
 	{
 	    if(!MainController.instance.socialPlatformManager.SupportLeaderboard()){
 	        Utils.GameObjectUtils.SetForceInactive(gameObject, true);

@@ -21,7 +21,11 @@ public class PowerupShopButton : PurchaseMenuElement
 
 		costLabel.text = powerupDescription.cost.ToString();
 		textLabel.text = powerupDescription.shopBooster.description;
-		NGUITools.SetActive(cancelButton, false);
+	}
+
+	void OnEnable()
+	{
+		NGUITools.SetActive(cancelButton, item != null);
 	}
 
 	public void OnClick()

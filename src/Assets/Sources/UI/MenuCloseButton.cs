@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class MenuCloseButton : MenuElement
+{
+	public void OnClick()
+	{
+		menuBase.Deactivate();
+	}
+}
