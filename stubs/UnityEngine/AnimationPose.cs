@@ -1,31 +1,33 @@
-using UnityEngine;
-
-public class AnimationPose : MonoBehaviour
+// Stand-in for the transform curves of an animation clip: moves its object to a pose while the clip plays.
+namespace UnityEngine
 {
-	public string clip;
-	public Vector3 position;
-	public Vector3 rotation;
-
-	private Vector3 startPosition;
-	private Quaternion startRotation;
-	private float t = -1.0f;
-
-	public void Update()
+	public class AnimationPose : MonoBehaviour
 	{
-		AnimationState state = animation[clip];
+		public string clip;
+		public Vector3 position;
+		public Vector3 rotation;
 
-		if (t < 0.0f && state.enabled)
-		{
-			startPosition = transform.localPosition;
-			startRotation = transform.localRotation;
-			t = 0.0f;
-		}
+		private Vector3 startPosition;
+		private Quaternion startRotation;
+		private float t = -1.0f;
 
-		if (t >= 0.0f && t < 1.0f && animation.enabled)
+		public void Update()
 		{
-			t = state.enabled ? state.time / state.length : 1.0f;
-			transform.localPosition = Vector3.Lerp(startPosition, position, t);
-			transform.localRotation = Quaternion.Lerp(startRotation, Quaternion.Euler(rotation), t);
+			AnimationState state = animation[clip];
+
+			if (t < 0.0f && state.enabled)
+			{
+				startPosition = transform.localPosition;
+				startRotation = transform.localRotation;
+				t = 0.0f;
+			}
+
+			if (t >= 0.0f && t < 1.0f && animation.enabled)
+			{
+				t = state.enabled ? state.time / state.length : 1.0f;
+				transform.localPosition = Vector3.Lerp(startPosition, position, t);
+				transform.localRotation = Quaternion.Lerp(startRotation, Quaternion.Euler(rotation), t);
+			}
 		}
 	}
 }
