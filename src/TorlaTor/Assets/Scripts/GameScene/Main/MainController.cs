@@ -64,6 +64,7 @@ public class MainController : MonoBehaviour
 		BinarySaveUtils.ReadGameSave(dataStorage, out localPlayer);
 
 		platform = BasePlatform.CreatePlatform();
+		platform.DeleteDirectory(Application.persistentDataPath + "/temp", true);
 
 		purchaseManager = PurchaseManager.CreatePurchaseManager();
 		purchaseManager.Initialize(androidAppPublicKey);

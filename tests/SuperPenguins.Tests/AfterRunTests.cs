@@ -1,0 +1,298 @@
+using System;
+using System.IO;
+using System.Linq;
+using Powerups;
+using UnityEngine;
+using UnityEngine.SocialPlatforms;
+using Xunit;
+using GameCenter = UnityEngine.Social;
+
+public class AfterRunTests
+{
+	const string Scene = "MainGameScene(Clone)";
+
+	static void Play(Game game, int coins, params string[] buttons)
+	{
+		game.Do("frames 5", "click 0", "frames 3");
+		Prefs.SetValue("tutorial", false);
+		MainController.instance.localPlayer.coins = coins;
+		game.Do("click StartGameButton", "seconds 4", "frames 1");
+		foreach (string button in buttons)
+		{
+			game.Do("click " + button, "frames 2");
+		}
+		game.Do("click PlayButton", "frames 2");
+		Assert.Equal(Scene, game.rootScene);
+	}
+
+	static string Screen(Game game)
+	{
+		return game.Do("screen");
+	}
+
+	static string Label(Game game, string name)
+	{
+		string line = Screen(game).Split('\n').FirstOrDefault(l => l.StartsWith("label ") && l.Contains("/" + name + ": "));
+		return line == null ? null : line.Substring(line.IndexOf(": ") + 2);
+	}
+
+	static string Menus(Game game)
+	{
+		return Screen(game).Split('\n')[1];
+	}
+
+	static int Score
+	{
+		get { return Mathf.FloorToInt(MainGame.instance.score); }
+	}
+
+	static void Until(Game game, Func<bool> done, float seconds = 40)
+	{
+		for (int i = 0; i < seconds * 30 && !done(); i++)
+		{
+			game.Do("frames 1");
+		}
+		Assert.True(done());
+	}
+
+	static MonsterController Penguin
+	{
+		get { return MainGame.instance.playerController; }
+	}
+
+	static bool Shows(string part)
+	{
+		return Player.Find("Player/" + part) != null;
+	}
+
+	static void Die(Game game)
+	{
+		Until(game, () => Penguin.IsDead());
+		game.Do("seconds 1.1");
+	}
+
+	static void GameOver(Game game)
+	{
+		Die(game);
+		game.Do("click ExtraLifeCancelButton", "frames 2");
+		Assert.Equal("menus: GameOverMenu", Menus(game));
+	}
+
+	static void PickUp(int powerupId)
+	{
+		GameObject pickup = new GameObject("PowerupPickup");
+		pickup.AddComponent<SphereCollider>().isTrigger = true;
+		pickup.AddComponent<PowerupPickup>().powerupDescriptionId = powerupId;
+		pickup.transform.position = Penguin.transform.position + Penguin.transform.forward + Vector3.up;
+	}
+
+	static void SlidesIn(Game game, string title)
+	{
+		Assert.Equal(title, Label(game, "AchievementNotification/Name"));
+		game.Do("seconds 0.6");
+		Assert.Equal(320f, Player.Find(Scene + "/UI/AchievementNotification").transform.localPosition.y, 1);
+	}
+
+	static void WithFriends(Action test)
+	{
+		Action friends = () =>
+		{
+			GameCenter.AddFriend("G:2", "Anna", "601", 600);
+			GameCenter.AddFriend("G:3", "Ben", "601", 800);
+			GameCenter.AddFriend("G:3", "Ben", "602", 12);
+		};
+		_ = GameCenter.localUser;
+		Player.reset += friends;
+		try
+		{
+			test();
+		}
+		finally
+		{
+			Player.reset -= friends;
+		}
+	}
+
+	static string Reported(string leaderboard)
+	{
+		string scores = null;
+		GameCenter.LoadScores(leaderboard, s => scores = string.Join(", ", s.Select(score => score.userID + "=" + score.value)));
+		return scores;
+	}
+
+	static double Progress(string achievement)
+	{
+		IAchievement[] reported = null;
+		GameCenter.LoadAchievements(a => reported = a);
+		return reported.Single(a => a.id == achievement).percentCompleted;
+	}
+
+	[Fact]
+	public void APickupStartsARandomPowerupAnotherRestartsItAndItsUpgradeLengthensIt()
+	{
+		using (Game game = new Game())
+		{
+			Play(game, 500, "Upgrade303");
+			Assert.Equal(0, MainController.instance.localPlayer.coins);
+			game.Do("frames 10");
+			UnityEngine.Random.seed = 9;
+			PickUp(0);
+			game.Do("frames 2");
+			float start = Time.time;
+			Assert.True(Penguin.HasActivePowerup<FishFrenzyPowerup>());
+			Assert.Equal("Fish Bonus", Label(game, "PowerupAnimation(Clone)/Name"));
+			Assert.Equal(0.08f, Time.timeScale, 3);
+			Assert.All(UnityEngine.Object.FindObjectsOfType<FishPickup>(), fish => Assert.Equal(10, fish.coins));
+			game.Do("seconds 1.6");
+			Assert.Null(Label(game, "PowerupAnimation(Clone)/Name"));
+			Assert.Equal(1.0f, Time.timeScale);
+			int coins = MainGame.instance.coins;
+			Until(game, () => MainGame.instance.coins > coins);
+			Assert.Equal(0, (MainGame.instance.coins - coins) % 10);
+
+			Until(game, () => Time.time >= start + 1);
+			UnityEngine.Random.seed = 9;
+			PickUp(0);
+			game.Do("frames 1");
+			float restart = Time.time;
+			Assert.Null(Label(game, "PowerupAnimation(Clone)/Name"));
+			Until(game, () => Time.time >= restart + 4.5f);
+			Assert.True(Penguin.HasActivePowerup<FishFrenzyPowerup>());
+			Assert.All(UnityEngine.Object.FindObjectsOfType<FishPickup>(), fish => Assert.Equal(10, fish.coins));
+			Until(game, () => Time.time >= restart + 5.1f);
+			Assert.False(Penguin.HasActivePowerup<FishFrenzyPowerup>());
+			Assert.All(UnityEngine.Object.FindObjectsOfType<FishPickup>(), fish => Assert.Equal(1, fish.coins));
+			Assert.False(Penguin.IsDead());
+		}
+	}
+
+	[Fact]
+	public void BoostersBoughtBeforeARunAreUsedAtItsStartOneARun()
+	{
+		using (Game game = new Game())
+		{
+			Play(game, 1300, "Booster1010", "Booster1006");
+			Assert.Equal(new[] { 1006 }, MainController.instance.localPlayer.items.Select(i => i.description.id));
+			Assert.IsType<RocketCamera>(MainGame.instance.cameraBehaviour);
+			Assert.True(Shows("rocket2"));
+			game.Do("frames 10");
+			Assert.True(Penguin.transform.position.y > 3);
+			float top = 0;
+			Until(game, () => (top = Math.Max(top, MainGame.instance.score)) > 0 && !Penguin.HasActivePowerup<RocketPowerup>());
+			Assert.InRange(top, 300, 310);
+			Assert.Equal(201, MainGame.instance.currentTrackSection.trackSectionDescription.id);
+			Assert.IsType<MonsterChaseCamera>(MainGame.instance.cameraBehaviour);
+			Assert.False(Shows("rocket2"));
+			Die(game);
+			Assert.Equal("menus: ExtraLifePopupMenu", Menus(game));
+
+			game.Do("click ExtraLifeCancelButton", "frames 2", "click BackToPlayerSelectionButton", "frames 2", "click PlayButton", "frames 2");
+			Assert.Empty(MainController.instance.localPlayer.items);
+			Assert.IsType<StartCinematicCam>(MainGame.instance.cameraBehaviour);
+			Die(game);
+			game.Do("seconds 0.5");
+			Assert.Equal("menus: Hud", Menus(game));
+			Assert.Equal("Extra Life", Label(game, "ExtraLifeAnimation(Clone)"));
+			game.Do("seconds 1.6");
+			Assert.False(Penguin.IsDead());
+			Assert.Equal(201, MainGame.instance.currentTrackSection.trackSectionDescription.id);
+			Die(game);
+			Assert.Equal("menus: GameOverMenu", Menus(game));
+			game.Restart();
+			Assert.Empty(MainController.instance.localPlayer.items);
+		}
+	}
+
+	[Fact]
+	public void TheGameOverScreenshotGoesToTheAlbumAndIsSharedOnFacebookAndTwitter()
+	{
+		using (Game game = new Game())
+		{
+			Play(game, 0);
+			GameOver(game);
+			string distance = Score.ToString();
+			game.Do("click ScreenshotButton", "frames 2");
+			string album = Path.Combine(game.data, "Super Penguins", "screenshot0.png");
+			Assert.True(File.Exists(album));
+			Assert.Contains("EtceteraAndroid.saveImageToGallery " + album, game.Log);
+			Assert.Contains("EtceteraAndroid.showAlert  / The screenshot has been saved to your photo album. [OK]", game.Log);
+			Assert.DoesNotContain("ScreenshotButton", Screen(game));
+			Assert.Null(Player.Find("PhotoLayout"));
+
+			game.Do("click FacebookShareButton", "frames 2");
+			Assert.Equal("menus: GameOverMenu, FacebookShareMenu", Menus(game));
+			string caption = "I ran " + distance + "m in Super Penguins! Can you beat that?";
+			Assert.Equal(caption, Label(game, "FacebookShareMenu/Caption"));
+			Texture2D shot = (Texture2D)Player.Find("FacebookShareMenu/Screenshot").renderer.material.mainTexture;
+			Assert.Equal(new[] { 480, 800 }, new[] { shot.width, shot.height });
+			game.Do("click FacebookPostButton", "frames 2");
+			Assert.Contains("Facebook login\nFacebook post image (" + shot.EncodeToPNG().Length + " bytes): " + caption + "\nFacebook post score " + distance, game.Log);
+			Assert.Equal("menus: GameOverMenu", Menus(game));
+
+			game.Do("click TwitterShareButton", "frames 2");
+			caption = "I ran " + distance + "m in #SuperPenguins! Can you beat that?";
+			Assert.Equal(caption, Label(game, "TwitterShareMenu/Caption"));
+			game.Do("click TwitterPostButton", "frames 2");
+			Assert.Contains("Twitter login\nTwitter status update: " + caption + " " + Path.Combine(game.data, "temp/screenshot.png"), game.Log);
+			Assert.Equal("menus: GameOverMenu", Menus(game));
+		}
+	}
+
+	[Fact]
+	public void OnIPhoneGameCenterLoadsFriendsScoresShowsItsUiAndGetsTheRunsScoresAndProgress()
+	{
+		WithFriends(() =>
+		{
+			using (Game game = new Game(RuntimePlatform.IPhonePlayer))
+			{
+				Assert.True(GameCenter.localUser.authenticated);
+				Assert.Equal(new[] { "Anna 600/0", "Ben 800/12" }, MainController.instance.localPlayer.localGameUser.friends.Select(f => f.name + " " + f.GetHighScore(MainController.instance.distanceRunLeaderboardDescription) + "/" + f.GetHighScore(MainController.instance.penguinsSavedLeaderboardDescription)));
+				game.Do("frames 5", "click 0", "frames 3");
+				string[] clickable = Screen(game).Split('\n').Single(l => l.StartsWith("clickable: ")).Substring(11).Split(", ");
+				Assert.Contains("ShowLeaderboardButton", clickable);
+				Assert.Contains("ShowAchievementsButton", clickable);
+				Assert.DoesNotContain("AchievementsButton", clickable);
+				game.Do("click ShowLeaderboardButton", "click ShowAchievementsButton");
+				Assert.Contains("Social.ShowLeaderboardUI\nLocalytics screen GameCenter Screen\nSocial.ShowAchievementsUI\n", game.Log);
+
+				Prefs.SetValue("tutorial", false);
+				game.Do("click StartGameButton", "seconds 4", "frames 1", "click PlayButton", "frames 2");
+				Assert.Equal(Scene, game.rootScene);
+				UnityEngine.Random.seed = 3;
+				PickUp(0);
+				GameOver(game);
+				Assert.Equal(1, MainGame.instance.scorePenguinSaved);
+				Assert.Equal("G:3=800, G:2=600, G:1=" + Score, Reported("601"));
+				Assert.Equal("G:3=12, G:1=1", Reported("602"));
+				Assert.Equal(10.0, Progress("505"), 3);
+				Assert.Equal(2.0, Progress("504"), 3);
+			}
+		});
+	}
+
+	[Fact]
+	public void PassingAFriendsHighScoreSendsTheEventCompletesItsAchievementAndShowsTheNextFriend()
+	{
+		WithFriends(() =>
+		{
+			using (Game game = new Game(RuntimePlatform.IPhonePlayer))
+			{
+				Prefs.SetValue("friendmarker", true);
+				int overtaken = 0;
+				MainController.instance.AddGameEventListener<GameEvents.OvertakeFriendScoreEvent>(e => overtaken++);
+				Play(game, 1000, "Booster1012");
+				Assert.Equal("Anna", Label(game, "FriendScoreMarker/Name"));
+				Assert.Equal("600m", Label(game, "FriendScoreMarker/Score"));
+				Until(game, () => Score >= 600);
+				Assert.Equal(1, overtaken);
+				SlidesIn(game, "Overtaker");
+				Assert.Equal(100.0, Progress("509"), 3);
+				Until(game, () => Label(game, "FriendScoreMarker/Name") == "Ben", 2);
+				Assert.Equal("800m", Label(game, "FriendScoreMarker/Score"));
+				Until(game, () => Score >= 800);
+				Assert.Equal(2, overtaken);
+				Until(game, () => Label(game, "FriendScoreMarker/Name") == null, 2);
+			}
+		});
+	}
+}
