@@ -10,10 +10,7 @@ namespace UnityEngine
 	{
 		Default = 0,
 		Once = 1,
-		Clamp = 1,
-		Loop = 2,
-		PingPong = 4,
-		ClampForever = 8
+		Loop = 2
 	}
 
 	public class AnimationState
@@ -30,7 +27,6 @@ namespace UnityEngine
 	{
 		public string clips = "";
 		public bool playAutomatically = true;
-		public WrapMode wrapMode;
 		[NonSerialized] List<AnimationState> _states;
 		[NonSerialized] List<string> queued = new List<string>();
 
@@ -48,7 +44,7 @@ namespace UnityEngine
 						{
 							name = parts[0],
 							length = parts.Length > 1 ? float.Parse(parts[1], CultureInfo.InvariantCulture) : 1f,
-							wrapMode = parts.Length > 2 ? Enum.Parse<WrapMode>(parts[2], true) : wrapMode
+							wrapMode = parts.Length > 2 ? Enum.Parse<WrapMode>(parts[2], true) : WrapMode.Default
 						});
 					}
 				}

@@ -19,11 +19,6 @@ namespace UnityEngine
 		public static RuntimePlatform platform { get; set; } = RuntimePlatform.Android;
 		public static string persistentDataPath { get; set; } = Path.GetTempPath();
 
-		public static bool isEditor
-		{
-			get { return platform == RuntimePlatform.OSXEditor || platform == RuntimePlatform.WindowsEditor; }
-		}
-
 		public static void OpenURL(string url)
 		{
 			Debug.Log("Application.OpenURL " + url);

@@ -41,7 +41,6 @@ namespace UnityEngine
 		public AudioClip clip;
 		public float volume = 1f;
 		public bool loop;
-		public bool mute;
 		float _pitch = 1f;
 		[NonSerialized] bool playing;
 		[NonSerialized] bool paused;

@@ -8,10 +8,7 @@ namespace UnityEngine
 		public float fieldOfView = 60f;
 		public bool orthographic;
 		public float orthographicSize = 5f;
-		public float nearClipPlane = 0.3f;
-		public float depth;
 		public int cullingMask = -1;
-		float _aspect;
 
 		public static Camera main
 		{
@@ -30,8 +27,7 @@ namespace UnityEngine
 
 		public float aspect
 		{
-			get { return _aspect > 0f ? _aspect : (float)Screen.width / Screen.height; }
-			set { _aspect = value; }
+			get { return (float)Screen.width / Screen.height; }
 		}
 
 		Vector2 HalfSize(float z)

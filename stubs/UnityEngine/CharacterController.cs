@@ -11,18 +11,12 @@ namespace UnityEngine
 		public float radius = 0.5f;
 		public Vector3 center;
 		public float stepOffset = 0.3f;
-		[NonSerialized] CollisionFlags collisionFlags;
 		[NonSerialized] Vector3 _velocity;
 		[NonSerialized] HashSet<Collider> triggers = new HashSet<Collider>();
 
 		public Vector3 velocity
 		{
 			get { return _velocity; }
-		}
-
-		public bool isGrounded
-		{
-			get { return (collisionFlags & CollisionFlags.Below) != 0; }
 		}
 
 		internal override Box box
@@ -101,11 +95,10 @@ namespace UnityEngine
 					flags |= CollisionFlags.Sides;
 				}
 				Vector3 point = other.ClosestPointOnBounds(p);
-				hits.Add(new ControllerColliderHit { controller = this, collider = other, point = point, normal = (p - point).normalized, moveDirection = motion.normalized, moveLength = motion.magnitude });
+				hits.Add(new ControllerColliderHit { collider = other, point = point, moveDirection = motion.normalized });
 			}
 			transform.position += p - start;
 			_velocity = Time.deltaTime > 0f ? (p - start) / Time.deltaTime : Vector3.zero;
-			collisionFlags = flags;
 			foreach (ControllerColliderHit hit in hits)
 			{
 				SendMessage("OnControllerColliderHit", hit, SendMessageOptions.DontRequireReceiver);

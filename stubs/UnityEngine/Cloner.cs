@@ -10,7 +10,7 @@ namespace UnityEngine
 	{
 		static readonly Dictionary<Type, FieldInfo[]> fieldCache = new Dictionary<Type, FieldInfo[]>();
 
-		internal static Object Instantiate(Object original, bool pose, Vector3 position, Quaternion rotation)
+		internal static Object Instantiate(Object original)
 		{
 			if (!original)
 			{
@@ -26,8 +26,8 @@ namespace UnityEngine
 			GameObject copy = Copy(source, null, map, created);
 			copy.name = source.name + "(Clone)";
 			Transform t = copy.transform, st = source.transform;
-			t.localPosition = pose ? position : st.position;
-			t.localRotation = pose ? rotation : st.rotation;
+			t.localPosition = st.position;
+			t.localRotation = st.rotation;
 			foreach (KeyValuePair<Object, Object> pair in map)
 			{
 				if (pair.Key is Component from && !(from is Transform))

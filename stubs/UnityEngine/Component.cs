@@ -27,7 +27,6 @@ namespace UnityEngine
 		}
 
 		public T GetComponent<T>() { return _gameObject.GetComponent<T>(); }
-		public Component GetComponent(Type type) { return _gameObject.GetComponent(type); }
 		public T[] GetComponents<T>() { return _gameObject.GetComponents<T>(); }
 		public T GetComponentInChildren<T>() { return _gameObject.GetComponentInChildren<T>(); }
 		public T[] GetComponentsInChildren<T>() { return _gameObject.GetComponentsInChildren<T>(false); }
@@ -37,9 +36,6 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value) { _gameObject.SendMessage(methodName, value); }
 		public void SendMessage(string methodName, SendMessageOptions options) { _gameObject.SendMessage(methodName, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options) { _gameObject.SendMessage(methodName, value, options); }
-		public void SendMessageUpwards(string methodName) { _gameObject.SendMessageUpwards(methodName); }
-		public void SendMessageUpwards(string methodName, object value) { _gameObject.SendMessageUpwards(methodName, value); }
-		public void SendMessageUpwards(string methodName, SendMessageOptions options) { _gameObject.SendMessageUpwards(methodName, options); }
 		public void SendMessageUpwards(string methodName, object value, SendMessageOptions options) { _gameObject.SendMessageUpwards(methodName, value, options); }
 	}
 
@@ -65,22 +61,12 @@ namespace UnityEngine
 	{
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			return Player.StartCoroutine(this, routine, null);
-		}
-
-		public Coroutine StartCoroutine(string methodName)
-		{
-			return Player.StartCoroutine(this, (IEnumerator)Player.FindMethod(GetType(), methodName, 0).Invoke(this, null), methodName);
-		}
-
-		public void StopCoroutine(string methodName)
-		{
-			Player.StopCoroutines(this, methodName);
+			return Player.StartCoroutine(this, routine);
 		}
 
 		public void StopAllCoroutines()
 		{
-			Player.StopCoroutines(this, null);
+			Player.StopCoroutines(this);
 		}
 	}
 }

@@ -16,11 +16,5 @@ namespace UnityEngine
 				m33 = 1f
 			};
 		}
-
-		public Vector3 MultiplyPoint(Vector3 p)
-		{
-			Vector3 v = new Vector3(m00 * p.x + m01 * p.y + m02 * p.z + m03, m10 * p.x + m11 * p.y + m12 * p.z + m13, m20 * p.x + m21 * p.y + m22 * p.z + m23);
-			return v / (m30 * p.x + m31 * p.y + m32 * p.z + m33);
-		}
 	}
 }

@@ -60,22 +60,9 @@ namespace UnityEngine
 			Destroy(obj, t);
 		}
 
-		public static void DestroyImmediate(Object obj)
-		{
-			if (obj)
-			{
-				Player.DestroyNow(obj);
-			}
-		}
-
 		public static Object Instantiate(Object original)
 		{
-			return Cloner.Instantiate(original, false, Vector3.zero, Quaternion.identity);
-		}
-
-		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-		{
-			return Cloner.Instantiate(original, true, position, rotation);
+			return Cloner.Instantiate(original);
 		}
 
 		internal Object CloneAsset()

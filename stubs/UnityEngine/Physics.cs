@@ -22,12 +22,6 @@ namespace UnityEngine
 			extents = size * 0.5f;
 		}
 
-		public Vector3 size
-		{
-			get { return extents * 2f; }
-			set { extents = value * 0.5f; }
-		}
-
 		public Vector3 min
 		{
 			get { return center - extents; }
@@ -213,7 +207,6 @@ namespace UnityEngine
 	public struct ContactPoint
 	{
 		public Vector3 point;
-		public Vector3 normal;
 	}
 
 	public class Collision
@@ -225,21 +218,13 @@ namespace UnityEngine
 
 	public class ControllerColliderHit
 	{
-		public CharacterController controller;
 		public Collider collider;
 		public Vector3 point;
-		public Vector3 normal;
 		public Vector3 moveDirection;
-		public float moveLength;
 
 		public GameObject gameObject
 		{
 			get { return collider.gameObject; }
-		}
-
-		public Transform transform
-		{
-			get { return collider.transform; }
 		}
 	}
 }

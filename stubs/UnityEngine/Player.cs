@@ -57,7 +57,7 @@ namespace UnityEngine
 					object result = Call(c, "Start");
 					if (result is IEnumerator routine && c is MonoBehaviour mb)
 					{
-						StartCoroutine(mb, routine, "Start");
+						StartCoroutine(mb, routine);
 					}
 				}
 			}
@@ -233,7 +233,7 @@ namespace UnityEngine
 			}
 			if (c is MonoBehaviour mb)
 			{
-				StopCoroutines(mb, null);
+				StopCoroutines(mb);
 			}
 		}
 
@@ -301,24 +301,24 @@ namespace UnityEngine
 			c.destroyed = true;
 		}
 
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string methodName)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
 		{
 			if (owner._gameObject.live && !owner._gameObject.isActive)
 			{
 				Debug.LogError("Coroutine couldn't be started because the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			Coroutine co = new Coroutine { owner = owner, routine = routine, methodName = methodName };
+			Coroutine co = new Coroutine { owner = owner, routine = routine };
 			coroutines.Add(co);
 			Resume(co);
 			return co;
 		}
 
-		internal static void StopCoroutines(MonoBehaviour owner, string methodName)
+		internal static void StopCoroutines(MonoBehaviour owner)
 		{
 			foreach (Coroutine co in coroutines)
 			{
-				if (co.owner == (object)owner && (methodName == null || co.methodName == methodName))
+				if (co.owner == (object)owner)
 				{
 					co.done = true;
 				}

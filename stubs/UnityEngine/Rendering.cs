@@ -58,15 +58,10 @@ namespace UnityEngine
 
 	public class Shader : Object
 	{
-		public static Shader Find(string name)
-		{
-			return new Shader { name = name };
-		}
 	}
 
 	public class Material : Object
 	{
-		public Shader shader;
 		Dictionary<string, object> values = new Dictionary<string, object>();
 
 		public Material()
@@ -76,7 +71,6 @@ namespace UnityEngine
 		public Material(Material source)
 		{
 			name = source.name;
-			shader = source.shader;
 			values = new Dictionary<string, object>(source.values);
 		}
 
@@ -84,12 +78,6 @@ namespace UnityEngine
 		{
 			object value;
 			return values.TryGetValue(property, out value) ? (T)value : fallback;
-		}
-
-		public Color color
-		{
-			get { return Get("_Color", Color.white); }
-			set { values["_Color"] = value; }
 		}
 
 		public Texture mainTexture
@@ -138,23 +126,8 @@ namespace UnityEngine
 
 	public class ParticleSystem : Component
 	{
-		public float duration = 5f;
-		public bool loop = true;
-		[NonSerialized] float startTime = float.NaN;
-
-		public bool isPlaying
-		{
-			get { return !float.IsNaN(startTime) && (loop || Time.time - startTime < duration); }
-		}
-
 		public void Play()
 		{
-			startTime = Time.time;
-		}
-
-		public void Stop()
-		{
-			startTime = float.NaN;
 		}
 	}
 

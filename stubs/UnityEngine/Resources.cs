@@ -7,11 +7,7 @@ namespace UnityEngine
 {
 	public class TextAsset : Object
 	{
-		byte[] _bytes = new byte[0];
-
-		public TextAsset()
-		{
-		}
+		byte[] _bytes;
 
 		internal TextAsset(string name, byte[] bytes)
 		{
@@ -20,7 +16,6 @@ namespace UnityEngine
 		}
 
 		public string text { get { return System.Text.Encoding.UTF8.GetString(_bytes); } }
-		public byte[] bytes { get { return _bytes; } }
 
 		public override string ToString()
 		{
@@ -33,16 +28,6 @@ namespace UnityEngine
 		static string _root = Path.Combine(AppContext.BaseDirectory, "Resources");
 		static Dictionary<string, List<string>> index;
 		static readonly Dictionary<string, Object> loaded = new Dictionary<string, Object>();
-
-		public static string root
-		{
-			get { return _root; }
-			set
-			{
-				_root = value;
-				Reset();
-			}
-		}
 
 		internal static void Reset()
 		{

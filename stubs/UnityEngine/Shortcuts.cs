@@ -8,7 +8,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-		public Camera camera { get { return GetComponent<Camera>(); } }
 		public ParticleSystem particleSystem { get { return GetComponent<ParticleSystem>(); } }
 	}
 
@@ -19,7 +18,6 @@ namespace UnityEngine
 		public Renderer renderer { get { return _gameObject.renderer; } }
 		public Collider collider { get { return _gameObject.collider; } }
 		public Rigidbody rigidbody { get { return _gameObject.rigidbody; } }
-		public Camera camera { get { return _gameObject.camera; } }
 		public ParticleSystem particleSystem { get { return _gameObject.particleSystem; } }
 	}
 }

@@ -13,8 +13,6 @@ namespace UnityEngine.SocialPlatforms
 
 	public enum TimeScope
 	{
-		Today,
-		Week,
 		AllTime
 	}
 
@@ -47,17 +45,14 @@ namespace UnityEngine.SocialPlatforms
 
 	public interface IScore
 	{
-		string leaderboardID { get; }
 		string userID { get; }
 		long value { get; }
-		int rank { get; }
 	}
 
 	public interface IAchievement
 	{
 		string id { get; }
 		double percentCompleted { get; }
-		bool completed { get; }
 	}
 
 	public interface ILeaderboard
@@ -65,11 +60,9 @@ namespace UnityEngine.SocialPlatforms
 		string id { get; set; }
 		UserScope userScope { get; set; }
 		TimeScope timeScope { get; set; }
-		Range range { get; set; }
 		bool loading { get; }
 		IScore[] scores { get; }
 		IScore localUserScore { get; }
-		void SetUserFilter(string[] userIDs);
 		void LoadScores(Action<bool> callback);
 	}
 }
@@ -123,18 +116,12 @@ namespace UnityEngine
 			public string leaderboardID { get; set; }
 			public string userID { get; set; }
 			public long value { get; set; }
-			public int rank { get; set; }
 		}
 
 		class Achievement : IAchievement
 		{
 			public string id { get; set; }
 			public double percentCompleted { get; set; }
-
-			public bool completed
-			{
-				get { return percentCompleted >= 100.0; }
-			}
 		}
 
 		class Leaderboard : ILeaderboard
@@ -146,18 +133,11 @@ namespace UnityEngine
 			public bool loading { get { return false; } }
 			public IScore[] scores { get; set; } = new IScore[0];
 			public IScore localUserScore { get; set; }
-			string[] filter;
-
-			public void SetUserFilter(string[] userIDs)
-			{
-				filter = userIDs;
-			}
 
 			public void LoadScores(Action<bool> callback)
 			{
 				List<Score> board = Ranked(id, userScope == UserScope.FriendsOnly);
 				localUserScore = board.Find(s => s.userID == user.id) ?? new Score { leaderboardID = id, userID = user.id };
-				board.RemoveAll(s => filter != null && Array.IndexOf(filter, s.userID) < 0);
 				int from = Math.Min(Math.Max(range.from - 1, 0), board.Count);
 				scores = board.GetRange(from, Math.Min(range.count, board.Count - from)).ToArray();
 				callback?.Invoke(user.authenticated);
@@ -202,7 +182,7 @@ namespace UnityEngine
 		{
 			List<Score> board = reported.FindAll(s => s.leaderboardID == leaderboardID && (!friendsOnly || s.userID == user.id || friends.Exists(f => f.id == s.userID)));
 			board.Sort((a, b) => b.value.CompareTo(a.value));
-			return board.ConvertAll(s => new Score { leaderboardID = s.leaderboardID, userID = s.userID, value = s.value, rank = board.IndexOf(s) + 1 });
+			return board.ConvertAll(s => new Score { leaderboardID = s.leaderboardID, userID = s.userID, value = s.value });
 		}
 
 		public static void ReportScore(long score, string board, Action<bool> callback)

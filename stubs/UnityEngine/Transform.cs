@@ -83,12 +83,6 @@ namespace UnityEngine
 			set { localRotation = _parent != null ? Quaternion.Inverse(_parent.rotation) * value : value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value); }
-		}
-
 		public Vector3 localEulerAngles
 		{
 			get { return localRotation.eulerAngles; }
@@ -104,11 +98,6 @@ namespace UnityEngine
 		{
 			get { return rotation * Vector3.forward; }
 			set { rotation = Quaternion.LookRotation(value); }
-		}
-
-		public Vector3 right
-		{
-			get { return rotation * Vector3.right; }
 		}
 
 		public Vector3 up

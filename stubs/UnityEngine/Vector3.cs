@@ -14,10 +14,6 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public Vector3(float x, float y) : this(x, y, 0f)
-		{
-		}
-
 		public float this[int i]
 		{
 			get { return i == 0 ? x : i == 1 ? y : z; }

@@ -6,13 +6,10 @@ namespace UnityEngine
 {
 	public class WWW : IDisposable
 	{
-		public readonly string url;
 		public readonly byte[] bytes = new byte[0];
-		public readonly string error;
 
 		public WWW(string url)
 		{
-			this.url = url;
 			try
 			{
 				if (!url.StartsWith("file://"))
@@ -21,15 +18,9 @@ namespace UnityEngine
 				}
 				bytes = File.ReadAllBytes(url.Substring(7));
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
-				error = e.Message;
 			}
-		}
-
-		public bool isDone
-		{
-			get { return true; }
 		}
 
 		public Texture2D texture

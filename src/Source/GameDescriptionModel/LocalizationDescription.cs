@@ -18,6 +18,5 @@ public class LocalizationDescription : Description
 				strings[textElement.GetAttribute("key")] = textElement.InnerText;
 			}
 		}
-		Localization.instance.Set(language, strings);
 	}
 }

@@ -27,11 +27,6 @@ public class Localization
 		}
 	}
 
-	public string[] languages
-	{
-		get { return new List<string>(tables.Keys).ToArray(); }
-	}
-
 	public string currentLanguage
 	{
 		get { return language; }

@@ -32,7 +32,6 @@ public class UIButtonColor : MonoBehaviour
 
 public class UIButtonScale : MonoBehaviour
 {
-	public Transform tweenTarget;
 	public Vector3 hover = new Vector3(1.1f, 1.1f, 1.1f);
 	public Vector3 pressed = new Vector3(1.05f, 1.05f, 1.05f);
 	public float duration = 0.2f;
@@ -49,13 +48,9 @@ public class UIButtonScale : MonoBehaviour
 		if (!started)
 		{
 			started = true;
-			if (tweenTarget == null)
-			{
-				tweenTarget = transform;
-			}
-			normal = tweenTarget.localScale;
+			normal = transform.localScale;
 		}
-		tweenTarget.localScale = isPressed ? Vector3.Scale(normal, pressed) : normal;
+		transform.localScale = isPressed ? Vector3.Scale(normal, pressed) : normal;
 	}
 }
 
@@ -77,12 +72,11 @@ public class UIImageButton : MonoBehaviour
 
 public class UICheckbox : MonoBehaviour
 {
-	public bool startsChecked = true;
 	public bool isChecked = true;
 
 	void Start()
 	{
-		isChecked = startsChecked;
+		isChecked = true;
 	}
 
 	void OnClick()

@@ -4,18 +4,10 @@ using UnityEngine;
 
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement
-	{
-		Horizontal,
-		Vertical
-	}
-
-	public Arrangement arrangement = Arrangement.Horizontal;
 	public int maxPerLine = 0;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
 	public bool sorted = false;
-	public bool hideInactive = true;
 
 	void Start()
 	{
@@ -27,7 +19,7 @@ public class UIGrid : MonoBehaviour
 		List<Transform> children = new List<Transform>();
 		foreach (Transform child in transform)
 		{
-			if (child != null && (!hideInactive || child.gameObject.active))
+			if (child != null && child.gameObject.active)
 			{
 				children.Add(child);
 			}
@@ -41,7 +33,7 @@ public class UIGrid : MonoBehaviour
 		foreach (Transform child in children)
 		{
 			float depth = child.localPosition.z;
-			child.localPosition = arrangement == Arrangement.Horizontal ? new Vector3(cellWidth * x, -cellHeight * y, depth) : new Vector3(cellWidth * y, -cellHeight * x, depth);
+			child.localPosition = new Vector3(cellWidth * x, -cellHeight * y, depth);
 			if (++x >= maxPerLine && maxPerLine > 0)
 			{
 				x = 0;
