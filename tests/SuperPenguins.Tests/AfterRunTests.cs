@@ -11,53 +11,9 @@ public class AfterRunTests
 {
 	const string Scene = "MainGameScene(Clone)";
 
-	static void Play(Game game, int coins, params string[] buttons)
-	{
-		game.Do("frames 5", "click 0", "frames 3");
-		Prefs.SetValue("tutorial", false);
-		MainController.instance.localPlayer.coins = coins;
-		game.Do("click StartGameButton", "seconds 4", "frames 1");
-		foreach (string button in buttons)
-		{
-			game.Do("click " + button, "frames 2");
-		}
-		game.Do("click PlayButton", "frames 2");
-		Assert.Equal(Scene, game.rootScene);
-	}
-
-	static string Screen(Game game)
-	{
-		return game.Do("screen");
-	}
-
-	static string Label(Game game, string name)
-	{
-		string line = Screen(game).Split('\n').FirstOrDefault(l => l.StartsWith("label ") && l.Contains("/" + name + ": "));
-		return line == null ? null : line.Substring(line.IndexOf(": ") + 2);
-	}
-
-	static string Menus(Game game)
-	{
-		return Screen(game).Split('\n')[1];
-	}
-
 	static int Score
 	{
 		get { return Mathf.FloorToInt(MainGame.instance.score); }
-	}
-
-	static void Until(Game game, Func<bool> done, float seconds = 40)
-	{
-		for (int i = 0; i < seconds * 30 && !done(); i++)
-		{
-			game.Do("frames 1");
-		}
-		Assert.True(done());
-	}
-
-	static MonsterController Penguin
-	{
-		get { return MainGame.instance.playerController; }
 	}
 
 	static bool Shows(string part)
@@ -67,7 +23,7 @@ public class AfterRunTests
 
 	static void Die(Game game)
 	{
-		Until(game, () => Penguin.IsDead());
+		game.Until(() => game.Penguin.IsDead());
 		game.Do("seconds 1.1");
 	}
 
@@ -75,20 +31,20 @@ public class AfterRunTests
 	{
 		Die(game);
 		game.Do("click ExtraLifeCancelButton", "frames 2");
-		Assert.Equal("menus: GameOverMenu", Menus(game));
+		Assert.Equal("menus: GameOverMenu", game.Menus);
 	}
 
-	static void PickUp(int powerupId)
+	static void PickUp(Game game, int powerupId)
 	{
 		GameObject pickup = new GameObject("PowerupPickup");
 		pickup.AddComponent<SphereCollider>().isTrigger = true;
 		pickup.AddComponent<PowerupPickup>().powerupDescriptionId = powerupId;
-		pickup.transform.position = Penguin.transform.position + Penguin.transform.forward + Vector3.up;
+		pickup.transform.position = game.Penguin.transform.position + game.Penguin.transform.forward + Vector3.up;
 	}
 
 	static void SlidesIn(Game game, string title)
 	{
-		Assert.Equal(title, Label(game, "AchievementNotification/Name"));
+		Assert.Equal(title, game.Label("AchievementNotification/Name"));
 		game.Do("seconds 0.6");
 		Assert.Equal(320f, Player.Find(Scene + "/UI/AchievementNotification").transform.localPosition.y, 1);
 	}
@@ -132,37 +88,37 @@ public class AfterRunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game, 500, "Upgrade303");
+			game.Play(500, false, "Upgrade303");
 			Assert.Equal(0, MainController.instance.localPlayer.coins);
 			game.Do("frames 10");
 			UnityEngine.Random.seed = 9;
-			PickUp(0);
+			PickUp(game, 0);
 			game.Do("frames 2");
 			float start = Time.time;
-			Assert.True(Penguin.HasActivePowerup<FishFrenzyPowerup>());
-			Assert.Equal("Fish Bonus", Label(game, "PowerupAnimation(Clone)/Name"));
+			Assert.True(game.Penguin.HasActivePowerup<FishFrenzyPowerup>());
+			Assert.Equal("Fish Bonus", game.Label("PowerupAnimation(Clone)/Name"));
 			Assert.Equal(0.08f, Time.timeScale, 3);
 			Assert.All(UnityEngine.Object.FindObjectsOfType<FishPickup>(), fish => Assert.Equal(10, fish.coins));
 			game.Do("seconds 1.6");
-			Assert.Null(Label(game, "PowerupAnimation(Clone)/Name"));
+			Assert.Null(game.Label("PowerupAnimation(Clone)/Name"));
 			Assert.Equal(1.0f, Time.timeScale);
 			int coins = MainGame.instance.coins;
-			Until(game, () => MainGame.instance.coins > coins);
+			game.Until(() => MainGame.instance.coins > coins);
 			Assert.Equal(0, (MainGame.instance.coins - coins) % 10);
 
-			Until(game, () => Time.time >= start + 1);
+			game.Until(() => Time.time >= start + 1);
 			UnityEngine.Random.seed = 9;
-			PickUp(0);
+			PickUp(game, 0);
 			game.Do("frames 1");
 			float restart = Time.time;
-			Assert.Null(Label(game, "PowerupAnimation(Clone)/Name"));
-			Until(game, () => Time.time >= restart + 4.5f);
-			Assert.True(Penguin.HasActivePowerup<FishFrenzyPowerup>());
+			Assert.Null(game.Label("PowerupAnimation(Clone)/Name"));
+			game.Until(() => Time.time >= restart + 4.5f);
+			Assert.True(game.Penguin.HasActivePowerup<FishFrenzyPowerup>());
 			Assert.All(UnityEngine.Object.FindObjectsOfType<FishPickup>(), fish => Assert.Equal(10, fish.coins));
-			Until(game, () => Time.time >= restart + 5.1f);
-			Assert.False(Penguin.HasActivePowerup<FishFrenzyPowerup>());
+			game.Until(() => Time.time >= restart + 5.1f);
+			Assert.False(game.Penguin.HasActivePowerup<FishFrenzyPowerup>());
 			Assert.All(UnityEngine.Object.FindObjectsOfType<FishPickup>(), fish => Assert.Equal(1, fish.coins));
-			Assert.False(Penguin.IsDead());
+			Assert.False(game.Penguin.IsDead());
 		}
 	}
 
@@ -171,33 +127,33 @@ public class AfterRunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game, 1300, "Booster1010", "Booster1006");
+			game.Play(1300, false, "Booster1010", "Booster1006");
 			Assert.Equal(new[] { 1006 }, MainController.instance.localPlayer.items.Select(i => i.description.id));
 			Assert.IsType<RocketCamera>(MainGame.instance.cameraBehaviour);
 			Assert.True(Shows("rocket2"));
 			game.Do("frames 10");
-			Assert.True(Penguin.transform.position.y > 3);
+			Assert.True(game.Penguin.transform.position.y > 3);
 			float top = 0;
-			Until(game, () => (top = Math.Max(top, MainGame.instance.score)) > 0 && !Penguin.HasActivePowerup<RocketPowerup>());
+			game.Until(() => (top = Math.Max(top, MainGame.instance.score)) > 0 && !game.Penguin.HasActivePowerup<RocketPowerup>());
 			Assert.InRange(top, 300, 310);
 			Assert.Equal(201, MainGame.instance.currentTrackSection.trackSectionDescription.id);
 			Assert.IsType<MonsterChaseCamera>(MainGame.instance.cameraBehaviour);
 			Assert.False(Shows("rocket2"));
 			Die(game);
-			Assert.Equal("menus: ExtraLifePopupMenu", Menus(game));
+			Assert.Equal("menus: ExtraLifePopupMenu", game.Menus);
 
 			game.Do("click ExtraLifeCancelButton", "frames 2", "click BackToPlayerSelectionButton", "frames 2", "click PlayButton", "frames 2");
 			Assert.Empty(MainController.instance.localPlayer.items);
 			Assert.IsType<StartCinematicCam>(MainGame.instance.cameraBehaviour);
 			Die(game);
 			game.Do("seconds 0.5");
-			Assert.Equal("menus: Hud", Menus(game));
-			Assert.Equal("Extra Life", Label(game, "ExtraLifeAnimation(Clone)"));
+			Assert.Equal("menus: Hud", game.Menus);
+			Assert.Equal("Extra Life", game.Label("ExtraLifeAnimation(Clone)"));
 			game.Do("seconds 1.6");
-			Assert.False(Penguin.IsDead());
+			Assert.False(game.Penguin.IsDead());
 			Assert.Equal(201, MainGame.instance.currentTrackSection.trackSectionDescription.id);
 			Die(game);
-			Assert.Equal("menus: GameOverMenu", Menus(game));
+			Assert.Equal("menus: GameOverMenu", game.Menus);
 			game.Restart();
 			Assert.Empty(MainController.instance.localPlayer.items);
 		}
@@ -208,7 +164,7 @@ public class AfterRunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game, 0);
+			game.Play(0);
 			GameOver(game);
 			string distance = Score.ToString();
 			game.Do("click ScreenshotButton", "frames 2");
@@ -216,25 +172,25 @@ public class AfterRunTests
 			Assert.True(File.Exists(album));
 			Assert.Contains("EtceteraAndroid.saveImageToGallery " + album, game.Log);
 			Assert.Contains("EtceteraAndroid.showAlert  / The screenshot has been saved to your photo album. [OK]", game.Log);
-			Assert.DoesNotContain("ScreenshotButton", Screen(game));
+			Assert.DoesNotContain("ScreenshotButton", game.Screen);
 			Assert.Null(Player.Find("PhotoLayout"));
 
 			game.Do("click FacebookShareButton", "frames 2");
-			Assert.Equal("menus: GameOverMenu, FacebookShareMenu", Menus(game));
+			Assert.Equal("menus: GameOverMenu, FacebookShareMenu", game.Menus);
 			string caption = "I ran " + distance + "m in Super Penguins! Can you beat that?";
-			Assert.Equal(caption, Label(game, "FacebookShareMenu/Caption"));
+			Assert.Equal(caption, game.Label("FacebookShareMenu/Caption"));
 			Texture2D shot = (Texture2D)Player.Find("FacebookShareMenu/Screenshot").renderer.material.mainTexture;
 			Assert.Equal(new[] { 480, 800 }, new[] { shot.width, shot.height });
 			game.Do("click FacebookPostButton", "frames 2");
 			Assert.Contains("Facebook login\nFacebook post image (" + shot.EncodeToPNG().Length + " bytes): " + caption + "\nFacebook post score " + distance, game.Log);
-			Assert.Equal("menus: GameOverMenu", Menus(game));
+			Assert.Equal("menus: GameOverMenu", game.Menus);
 
 			game.Do("click TwitterShareButton", "frames 2");
 			caption = "I ran " + distance + "m in #SuperPenguins! Can you beat that?";
-			Assert.Equal(caption, Label(game, "TwitterShareMenu/Caption"));
+			Assert.Equal(caption, game.Label("TwitterShareMenu/Caption"));
 			game.Do("click TwitterPostButton", "frames 2");
 			Assert.Contains("Twitter login\nTwitter status update: " + caption + " " + Path.Combine(game.data, "temp/screenshot.png"), game.Log);
-			Assert.Equal("menus: GameOverMenu", Menus(game));
+			Assert.Equal("menus: GameOverMenu", game.Menus);
 		}
 	}
 
@@ -248,7 +204,7 @@ public class AfterRunTests
 				Assert.True(GameCenter.localUser.authenticated);
 				Assert.Equal(new[] { "Anna 600/0", "Ben 800/12" }, MainController.instance.localPlayer.localGameUser.friends.Select(f => f.name + " " + f.GetHighScore(MainController.instance.distanceRunLeaderboardDescription) + "/" + f.GetHighScore(MainController.instance.penguinsSavedLeaderboardDescription)));
 				game.Do("frames 5", "click 0", "frames 3");
-				string[] clickable = Screen(game).Split('\n').Single(l => l.StartsWith("clickable: ")).Substring(11).Split(", ");
+				string[] clickable = game.Lines("clickable: ").Single().Substring(11).Split(", ");
 				Assert.Contains("ShowLeaderboardButton", clickable);
 				Assert.Contains("ShowAchievementsButton", clickable);
 				Assert.DoesNotContain("AchievementsButton", clickable);
@@ -259,7 +215,7 @@ public class AfterRunTests
 				game.Do("click StartGameButton", "seconds 4", "frames 1", "click PlayButton", "frames 2");
 				Assert.Equal(Scene, game.rootScene);
 				UnityEngine.Random.seed = 3;
-				PickUp(0);
+				PickUp(game, 0);
 				GameOver(game);
 				Assert.Equal(1, MainGame.instance.scorePenguinSaved);
 				Assert.Equal("G:3=800, G:2=600, G:1=" + Score, Reported("601"));
@@ -280,18 +236,18 @@ public class AfterRunTests
 				Prefs.SetValue("friendmarker", true);
 				int overtaken = 0;
 				MainController.instance.AddGameEventListener<GameEvents.OvertakeFriendScoreEvent>(e => overtaken++);
-				Play(game, 1000, "Booster1012");
-				Assert.Equal("Anna", Label(game, "FriendScoreMarker/Name"));
-				Assert.Equal("600m", Label(game, "FriendScoreMarker/Score"));
-				Until(game, () => Score >= 600);
+				game.Play(1000, false, "Booster1012");
+				Assert.Equal("Anna", game.Label("FriendScoreMarker/Name"));
+				Assert.Equal("600m", game.Label("FriendScoreMarker/Score"));
+				game.Until(() => Score >= 600);
 				Assert.Equal(1, overtaken);
 				SlidesIn(game, "Overtaker");
 				Assert.Equal(100.0, Progress("509"), 3);
-				Until(game, () => Label(game, "FriendScoreMarker/Name") == "Ben", 2);
-				Assert.Equal("800m", Label(game, "FriendScoreMarker/Score"));
-				Until(game, () => Score >= 800);
+				game.Until(() => game.Label("FriendScoreMarker/Name") == "Ben", 2);
+				Assert.Equal("800m", game.Label("FriendScoreMarker/Score"));
+				game.Until(() => Score >= 800);
 				Assert.Equal(2, overtaken);
-				Until(game, () => Label(game, "FriendScoreMarker/Name") == null, 2);
+				game.Until(() => game.Label("FriendScoreMarker/Name") == null, 2);
 			}
 		});
 	}

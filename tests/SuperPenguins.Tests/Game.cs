@@ -91,6 +91,68 @@ public sealed class Game : IDisposable
 		get { return log.ToString(); }
 	}
 
+	public string Screen
+	{
+		get { return Do("screen"); }
+	}
+
+	public string[] Lines(string start, string screen = null)
+	{
+		return (screen ?? Screen).Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith(start)).ToArray();
+	}
+
+	public string Label(string name)
+	{
+		string line = Lines("label ").FirstOrDefault(l => l.Contains("/" + name + ": "));
+		return line == null ? null : line.Substring(line.IndexOf(": ") + 2);
+	}
+
+	public string Menus
+	{
+		get { return Lines("menus: ")[0]; }
+	}
+
+	public string Clickable(string screen = null)
+	{
+		return Lines("clickable:", screen).First();
+	}
+
+	public LocalPlayer player
+	{
+		get { return MainController.instance.localPlayer; }
+	}
+
+	public MonsterController Penguin
+	{
+		get { return MainGame.instance.playerController; }
+	}
+
+	public void Until(Func<bool> done, float seconds = 40)
+	{
+		for (int i = 0; i < seconds * 30 && !done(); i++)
+		{
+			Do("frames 1");
+		}
+		Assert.True(done());
+	}
+
+	public void Play(int coins = 100, bool tutorial = false, params string[] buttons)
+	{
+		Do("frames 5", "click 0", "frames 3");
+		if (!tutorial)
+		{
+			Prefs.SetValue("tutorial", false);
+		}
+		player.coins = coins;
+		Do("click StartGameButton", "seconds 4", "frames 1");
+		foreach (string button in buttons)
+		{
+			Do("click " + button, "frames 2");
+		}
+		Do("click PlayButton", "frames 2");
+		Assert.Equal("MainGameScene(Clone)", rootScene);
+	}
+
 	public string rootScene
 	{
 		get { return MainController.instance.rootScene.name; }

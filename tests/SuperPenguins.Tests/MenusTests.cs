@@ -9,19 +9,9 @@ public class MenusTests
 {
 	const string Menu = "MainMenuScene(Clone)/UI/";
 
-	static string Clickable(string screen)
+	static string Settings(Game game, string screen)
 	{
-		return screen.Split('\n').First(line => line.StartsWith("clickable:"));
-	}
-
-	static string Settings(string screen)
-	{
-		return Clickable(screen).Replace("ShowLeaderboardButton, ShowAchievementsButton, ", "");
-	}
-
-	static LocalPlayer player
-	{
-		get { return MainController.instance.localPlayer; }
+		return game.Clickable(screen).Replace("ShowLeaderboardButton, ShowAchievementsButton, ", "");
 	}
 
 	static void MoveSavedDayBack(Game game, int days)
@@ -46,7 +36,7 @@ public class MenusTests
 			Assert.Equal(new[] { "100", "200", "300", "500", "1000" }, screen.Split('\n').Where(l => l.Contains("/Coins: ")).Select(l => l.Substring(l.LastIndexOf(' ') + 1)));
 			Assert.Contains("Grid/0/Day: Day 1", screen);
 			Assert.Contains("Grid/1/Day: Tomorrow", screen);
-			Assert.Equal("clickable: 0", Clickable(screen));
+			Assert.Equal("clickable: 0", game.Clickable(screen));
 
 			game.Do("click 0", "frames 3");
 			Assert.Equal("MainMenuScene(Clone)", game.rootScene);
@@ -54,22 +44,22 @@ public class MenusTests
 
 			game.Restart();
 			Assert.Equal("MainMenuScene(Clone)", game.rootScene);
-			Assert.Equal(100, player.coins);
+			Assert.Equal(100, game.player.coins);
 
 			MoveSavedDayBack(game, 1);
 			screen = game.Do("screen");
 			Assert.Equal("DailyRewardScene(Clone)", game.rootScene);
-			Assert.Equal("clickable: 1", Clickable(screen));
+			Assert.Equal("clickable: 1", game.Clickable(screen));
 			Assert.Contains("Grid/1/Day: Day 1", screen);
 			Assert.DoesNotContain("Grid/0/Day", screen);
 			game.Do("click 1", "frames 3");
-			Assert.Equal(300, player.coins);
+			Assert.Equal(300, game.player.coins);
 			Assert.Equal("MainMenuScene(Clone)", game.rootScene);
 
 			MoveSavedDayBack(game, 2);
-			Assert.Equal("clickable: 0", Clickable(game.Do("screen")));
+			Assert.Equal("clickable: 0", game.Clickable());
 			game.Do("click 0", "frames 3");
-			Assert.Equal(400, player.coins);
+			Assert.Equal(400, game.player.coins);
 		}
 	}
 
@@ -80,33 +70,33 @@ public class MenusTests
 		{
 			game.Do("click 0", "frames 3");
 			string screen = game.Do("screen");
-			Assert.Contains("ShowLeaderboardButton", Clickable(screen));
+			Assert.Contains("ShowLeaderboardButton", game.Clickable(screen));
 			Assert.Null(Player.Find("NormalButtons"));
 
 			screen = game.Do("click SettingsButton", "frames 2", "screen");
 			Assert.Contains("menus: SettingsMenu", screen);
 			Assert.Contains("SettingsMenu/GameVersionLabel: Version 1.2.0", screen);
-			Assert.Equal("clickable: MusicOffButton, SoundOffButton, FriendMarkerOnButton, German, BackButton", Settings(screen));
+			Assert.Equal("clickable: MusicOffButton, SoundOffButton, FriendMarkerOnButton, German, BackButton", Settings(game, screen));
 
 			screen = game.Do("click SoundOffButton", "screen");
 			Assert.Equal(0f, NGUITools.soundVolume);
 			Assert.False(Prefs.GetBool("sound", true));
 			Assert.Equal("sound_off_pressed", Player.Find("SoundOffButton").GetComponent<UISprite>().spriteName);
 			Assert.Equal("sound_on", Player.Find("SoundOnButton").GetComponent<UISprite>().spriteName);
-			Assert.Contains("SoundOnButton", Settings(screen));
-			Assert.DoesNotContain("SoundOffButton", Settings(screen));
+			Assert.Contains("SoundOnButton", Settings(game, screen));
+			Assert.DoesNotContain("SoundOffButton", Settings(game, screen));
 			game.Do("click SoundOnButton", "click MusicOffButton", "click FriendMarkerOnButton");
 			Assert.Equal(1f, NGUITools.soundVolume);
 			Assert.True(Prefs.GetBool("sound"));
 			Assert.False(Prefs.GetBool("music", true));
 			Assert.True(Prefs.GetBool("friendmarker"));
-			Assert.Equal("clickable: MusicOnButton, SoundOffButton, FriendMarkerOffButton, German, BackButton", Settings(game.Do("screen")));
+			Assert.Equal("clickable: MusicOnButton, SoundOffButton, FriendMarkerOffButton, German, BackButton", Settings(game, game.Do("screen")));
 
 			screen = game.Do("click German", "screen");
 			Assert.Contains("SettingsMenu/Title: Einstellungen", screen);
 			Assert.Contains("SettingsMenu/MusicOnButton/Label: Musik", screen);
-			Assert.Contains("English", Settings(screen));
-			Assert.DoesNotContain("German", Settings(screen));
+			Assert.Contains("English", Settings(game, screen));
+			Assert.DoesNotContain("German", Settings(game, screen));
 
 			screen = game.Do("click BackButton", "frames 2", "screen");
 			Assert.Contains("menus: MainMenu", screen);
@@ -116,7 +106,7 @@ public class MenusTests
 			screen = game.Do("click SettingsButton", "frames 2", "screen");
 			Assert.Equal("German", Localization.instance.currentLanguage);
 			Assert.Contains("SettingsMenu/Title: Einstellungen", screen);
-			Assert.Equal("clickable: MusicOnButton, SoundOffButton, FriendMarkerOffButton, English, BackButton", Settings(screen));
+			Assert.Equal("clickable: MusicOnButton, SoundOffButton, FriendMarkerOffButton, English, BackButton", Settings(game, screen));
 			screen = game.Do("key Escape", "frames 2", "screen");
 			Assert.Contains("menus: MainMenu", screen);
 			Assert.DoesNotContain("Application.Quit", game.Log);
@@ -129,7 +119,7 @@ public class MenusTests
 		using (Game game = new Game())
 		{
 			game.Do("click 0", "frames 3", "click SettingsButton", "frames 2", "click BackButton", "frames 2");
-			Assert.DoesNotContain("ShowAchievementsButton", Clickable(game.Do("screen")));
+			Assert.DoesNotContain("ShowAchievementsButton", game.Clickable());
 			Assert.DoesNotContain("FriendMarker", game.Do("click SettingsButton", "frames 2", "screen"));
 			Assert.False(Prefs.GetBool("friendmarker"));
 		}
@@ -151,20 +141,20 @@ public class MenusTests
 
 			game.Do("click 0", "frames 2");
 			Assert.Contains("IABAndroid.purchaseProduct 705: not paid", game.Log);
-			Assert.Equal(100, player.coins);
+			Assert.Equal(100, game.player.coins);
 			Assert.Null(Player.Find("BgFadePanel"));
 			Assert.DoesNotContain("Thank you!", game.Log);
 
 			IABAndroid.testPurchasesSucceed = true;
 			game.Do("click 1", "frames 2");
-			Assert.Equal(8100, player.coins);
+			Assert.Equal(8100, game.player.coins);
 			Assert.Contains("EtceteraAndroid.showAlert Thank you! / 8000 coins have been added to your account.", game.Log);
 			Assert.False(Prefs.GetBool("purchasedBestValueCoins"));
 
 			screen = game.Do("click 3", "frames 2", "screen");
-			Assert.Equal(68100, player.coins);
+			Assert.Equal(68100, game.player.coins);
 			Assert.True(Prefs.GetBool("purchasedBestValueCoins"));
-			Assert.True(player.OwnsItem(DescriptionDatabase.FindDescription(2009)));
+			Assert.True(game.player.OwnsItem(DescriptionDatabase.FindDescription(2009)));
 			Assert.DoesNotContain("RewardBanner", screen);
 			Assert.Null(Player.Find("BgFadePanel"));
 
@@ -180,10 +170,10 @@ public class MenusTests
 		{
 			game.Do("click 0", "frames 3");
 			string screen = game.Do("click AchievementsButton", "frames 3", "screen");
-			int total = player.achievementManager.achievements.Sum(a => a.description.points);
+			int total = game.player.achievementManager.achievements.Sum(a => a.description.points);
 			Assert.Contains("AchievementsMenu/AchievementPointsLabel: 0/" + total + " Points", screen);
 			Transform grid = Player.Find("AchievementEntryPanel/Grid").transform;
-			Assert.Equal(player.achievementManager.achievements.Count, grid.childCount);
+			Assert.Equal(game.player.achievementManager.achievements.Count, grid.childCount);
 			Assert.Contains("Grid/0/Name: Long Distance", screen);
 			Assert.Contains("Grid/0/Description: Run 1000m in a single run.", screen);
 			Assert.Contains("Grid/0/Percent: 0%", screen);
@@ -269,7 +259,7 @@ public class MenusTests
 
 			game.Start();
 			Assert.Equal("MainMenuScene(Clone)", game.rootScene);
-			Assert.Equal(100, player.coins);
+			Assert.Equal(100, game.player.coins);
 		}
 	}
 }

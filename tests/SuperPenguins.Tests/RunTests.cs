@@ -10,51 +10,9 @@ public class RunTests
 {
 	const string Scene = "MainGameScene(Clone)";
 
-	static void Play(Game game, bool tutorial = false, int coins = 100)
-	{
-		game.Do("frames 5", "click 0", "frames 3");
-		if (!tutorial)
-		{
-			Prefs.SetValue("tutorial", false);
-		}
-		MainController.instance.localPlayer.coins = coins;
-		game.Do("click StartGameButton", "seconds 4", "click PlayButton", "frames 2");
-		Assert.Equal(Scene, game.rootScene);
-	}
-
-	static string Label(Game game, string name)
-	{
-		string line = Lines(game, "label ").FirstOrDefault(l => l.Contains("/" + name + ": "));
-		return line == null ? null : line.Substring(line.IndexOf(": ") + 2);
-	}
-
-	static string[] Lines(Game game, string start)
-	{
-		return game.Do("screen").Split('\n').Select(l => l.TrimEnd('\r')).Where(l => l.StartsWith(start)).ToArray();
-	}
-
-	static string Menus(Game game)
-	{
-		return Lines(game, "menus: ")[0];
-	}
-
 	static int Score(Game game)
 	{
-		return int.Parse(Label(game, "ScoreLabel"));
-	}
-
-	static void Until(Game game, Func<bool> done, float seconds = 30)
-	{
-		for (int i = 0; i < seconds * 30 && !done(); i++)
-		{
-			game.Do("frames 1");
-		}
-		Assert.True(done());
-	}
-
-	static MonsterController Penguin
-	{
-		get { return MainGame.instance.playerController; }
+		return int.Parse(game.Label("ScoreLabel"));
 	}
 
 	static Achievement Progress(int id)
@@ -67,38 +25,38 @@ public class RunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game);
-			Assert.Equal("menus: Hud", Menus(game));
-			Assert.Equal("0", Label(game, "GameSessionCoinsLabel"));
+			game.Play();
+			Assert.Equal("menus: Hud", game.Menus);
+			Assert.Equal("0", game.Label("GameSessionCoinsLabel"));
 			Assert.IsType<StartCinematicCam>(MainGame.instance.cameraBehaviour);
 			game.Do("seconds 2");
 			Assert.InRange(Score(game), 20, 40);
 			Assert.IsType<MonsterChaseCamera>(MainGame.instance.cameraBehaviour);
-			Until(game, () => Penguin.IsDead());
+			game.Until(() => game.Penguin.IsDead());
 			int score = Score(game);
-			int coins = int.Parse(Label(game, "GameSessionCoinsLabel"));
+			int coins = int.Parse(game.Label("GameSessionCoinsLabel"));
 			Assert.InRange(score, 41, 2000);
 			game.Do("seconds 1.1");
-			Assert.Equal("menus: ExtraLifePopupMenu", Menus(game));
-			Assert.Equal("4500", Label(game, "CostLabel"));
-			Assert.Equal("100", Label(game, "CoinBalanceLabel"));
+			Assert.Equal("menus: ExtraLifePopupMenu", game.Menus);
+			Assert.Equal("4500", game.Label("CostLabel"));
+			Assert.Equal("100", game.Label("CoinBalanceLabel"));
 			game.Do("click ExtraLifeBuyButton", "frames 2");
-			Assert.Equal("menus: ExtraLifePopupMenu, NotEnoughCoinsMenu", Menus(game));
+			Assert.Equal("menus: ExtraLifePopupMenu, NotEnoughCoinsMenu", game.Menus);
 			game.Do("click NotEnoughCoinsBackButton", "click ExtraLifeCancelButton", "frames 2");
-			Assert.Equal("menus: GameOverMenu", Menus(game));
-			Assert.Equal(score + "m", Label(game, "GameOverScoreLabel"));
-			Assert.Equal(score + "m", Label(game, "AllTimeHighscoreLabel"));
-			Assert.Equal("New high score!", Label(game, "ShowIfHighscore"));
-			Assert.Null(Label(game, "HideIfHighscore"));
-			Assert.Equal((100 + coins).ToString(), Label(game, "CoinBalanceLabel"));
+			Assert.Equal("menus: GameOverMenu", game.Menus);
+			Assert.Equal(score + "m", game.Label("GameOverScoreLabel"));
+			Assert.Equal(score + "m", game.Label("AllTimeHighscoreLabel"));
+			Assert.Equal("New high score!", game.Label("ShowIfHighscore"));
+			Assert.Null(game.Label("HideIfHighscore"));
+			Assert.Equal((100 + coins).ToString(), game.Label("CoinBalanceLabel"));
 			Assert.Contains("Localytics event Gameover Coins=" + coins, game.Log);
 			game.Do("click BackToPlayerSelectionButton", "frames 2", "click PlayButton", "frames 2");
 			Assert.Equal(Scene, game.rootScene);
-			Assert.Equal("0", Label(game, "GameSessionCoinsLabel"));
+			Assert.Equal("0", game.Label("GameSessionCoinsLabel"));
 			Assert.InRange(Score(game), 0, 3);
 			game.Restart();
-			Assert.Equal((100 + coins).ToString(), Label(game, "CoinBalanceLabel"));
-			Assert.Equal(score + "m", Label(game, "AllTimeHighscoreLabel"));
+			Assert.Equal((100 + coins).ToString(), game.Label("CoinBalanceLabel"));
+			Assert.Equal(score + "m", game.Label("AllTimeHighscoreLabel"));
 			Assert.Equal(1, Math.Round(Progress(505).achievementValue));
 			Assert.Equal(coins, Math.Round(Progress(511).achievementValue));
 		}
@@ -123,7 +81,7 @@ public class RunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game);
+			game.Play();
 			game.Do("frames 20");
 			List<TrackSection> active = MainGame.instance.activeTrackSections;
 			Assert.Equal(200, active[0].trackSectionDescription.id);
@@ -134,7 +92,7 @@ public class RunTests
 				AssertJoined(active[i - 1], active[i]);
 			}
 			Assert.Contains(Player.objects, go => go.name == "start(Clone)");
-			Until(game, () => Score(game) >= 56);
+			game.Until(() => Score(game) >= 56);
 			Assert.NotEqual(200, active[0].trackSectionDescription.id);
 			Assert.Empty(Player.objects.Where(go => go.name == "start(Clone)"));
 			LevelContext context = new LevelContext(MainGame.instance, 0.0f);
@@ -183,18 +141,18 @@ public class RunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game);
+			game.Play();
 			GameObject start = MainGame.instance.activeTrackSections[0].trackObjects[0].gameObject;
 			Assert.Equal(11, start.GetComponentsInChildren<FishPickup>().Length);
-			Until(game, () => Label(game, "GameSessionCoinsLabel") == "1");
+			game.Until(() => game.Label("GameSessionCoinsLabel") == "1");
 			FishPickupFlycon flycon = UnityEngine.Object.FindObjectOfType<FishPickupFlycon>();
 			Assert.Equal(MainGame.instance.coinIcon.transform, flycon.targetTransform);
 			Vector3 icon = MainGame.instance.coinIcon.transform.position;
 			float distance = Vector3.Distance(icon, flycon.transform.position);
 			game.Do("frames 12");
 			Assert.InRange(Vector3.Distance(icon, flycon.transform.position), 0.0f, distance * 0.1f);
-			Until(game, () => Score(game) >= 38);
-			Assert.Equal("11", Label(game, "GameSessionCoinsLabel"));
+			game.Until(() => Score(game) >= 38);
+			Assert.Equal("11", game.Label("GameSessionCoinsLabel"));
 			Assert.Empty(start.GetComponentsInChildren<FishPickup>());
 			Assert.Equal(11, MainGame.instance.coins);
 		}
@@ -205,25 +163,25 @@ public class RunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game);
+			game.Play();
 			game.Do("frames 10");
-			Assert.True(Penguin.IsGrounded());
-			Assert.Equal(0.0f, Penguin.transform.position.y, 3);
+			Assert.True(game.Penguin.IsGrounded());
+			Assert.Equal(0.0f, game.Penguin.transform.position.y, 3);
 			game.Do("axis Vertical 1");
 			float top = 0.0f;
 			for (int i = 0; i < 60; i++)
 			{
 				game.Do("frames 1");
-				top = Math.Max(top, Penguin.transform.position.y);
+				top = Math.Max(top, game.Penguin.transform.position.y);
 			}
 			Assert.InRange(top, 2.8f, 3.2f);
-			Assert.True(Penguin.IsGrounded());
-			Assert.Equal(0.0f, Penguin.transform.position.y, 3);
-			Assert.True(Penguin.animation.IsPlaying("PenguinRun"));
+			Assert.True(game.Penguin.IsGrounded());
+			Assert.Equal(0.0f, game.Penguin.transform.position.y, 3);
+			Assert.True(game.Penguin.animation.IsPlaying("PenguinRun"));
 			Assert.Contains(Player.objects, go => go.name == "land_particles(Clone)");
 			game.Do("axis Vertical 0", "frames 1", "axis Vertical 1", "frames 8");
-			Assert.InRange(Penguin.transform.position.y, 1.5f, 3.2f);
-			Assert.True(Penguin.animation.IsPlaying("jump") || Penguin.animation.IsPlaying("falling"));
+			Assert.InRange(game.Penguin.transform.position.y, 1.5f, 3.2f);
+			Assert.True(game.Penguin.animation.IsPlaying("jump") || game.Penguin.animation.IsPlaying("falling"));
 		}
 	}
 
@@ -232,25 +190,25 @@ public class RunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game, false, 5000);
-			Until(game, () => Penguin.IsDead());
+			game.Play(5000);
+			game.Until(() => game.Penguin.IsDead());
 			game.Do("seconds 1.1", "click ExtraLifeBuyButton", "frames 2");
 			Assert.Equal(500, MainController.instance.localPlayer.coins);
-			Assert.Equal("Extra Life", Label(game, "ExtraLifeAnimation(Clone)"));
+			Assert.Equal("Extra Life", game.Label("ExtraLifeAnimation(Clone)"));
 			Assert.Contains("Localytics event IngameExtraLifePurchased", game.Log);
 			game.Do("seconds 1.6");
-			Assert.Null(Label(game, "ExtraLifeAnimation(Clone)"));
-			Assert.False(Penguin.IsDead());
+			Assert.Null(game.Label("ExtraLifeAnimation(Clone)"));
+			Assert.False(game.Penguin.IsDead());
 			Assert.Equal(201, MainGame.instance.currentTrackSection.trackSectionDescription.id);
-			Assert.Equal("menus: Hud", Menus(game));
+			Assert.Equal("menus: Hud", game.Menus);
 			Assert.Null(MainController.instance.localPlayer.FindItemWithDescriptionType<Powerups.IngameExtraLifePowerupDescription>());
 			int score = Score(game);
 			game.Do("seconds 1");
 			Assert.InRange(Score(game), score + 10, score + 30);
-			Until(game, () => Penguin.IsDead());
+			game.Until(() => game.Penguin.IsDead());
 			game.Do("seconds 1.1");
-			Assert.Equal("menus: GameOverMenu", Menus(game));
-			Assert.Equal((500 + MainGame.instance.coins).ToString(), Label(game, "CoinBalanceLabel"));
+			Assert.Equal("menus: GameOverMenu", game.Menus);
+			Assert.Equal((500 + MainGame.instance.coins).ToString(), game.Label("CoinBalanceLabel"));
 		}
 	}
 
@@ -259,23 +217,23 @@ public class RunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game);
+			game.Play();
 			game.Do("frames 20", "click PauseButton", "frames 1");
-			Assert.Equal("menus: Hud, PauseMenu", Menus(game));
+			Assert.Equal("menus: Hud, PauseMenu", game.Menus);
 			Assert.Equal(0.0f, Time.timeScale);
 			int score = Score(game);
 			game.Do("seconds 2");
 			Assert.Equal(score, Score(game));
 			game.Do("click ResumeGameButton");
-			Assert.Equal("menus: Hud", Menus(game));
-			Assert.Equal("3", Label(game, "ResumeCountDown"));
+			Assert.Equal("menus: Hud", game.Menus);
+			Assert.Equal("3", game.Label("ResumeCountDown"));
 			game.Do("seconds 1");
-			Assert.Equal("2", Label(game, "ResumeCountDown"));
+			Assert.Equal("2", game.Label("ResumeCountDown"));
 			game.Do("seconds 1");
-			Assert.Equal("1", Label(game, "ResumeCountDown"));
+			Assert.Equal("1", game.Label("ResumeCountDown"));
 			Assert.Equal(score, Score(game));
 			game.Do("seconds 1.1");
-			Assert.Null(Label(game, "ResumeCountDown"));
+			Assert.Null(game.Label("ResumeCountDown"));
 			Assert.Equal(1.0f, Time.timeScale);
 			game.Do("frames 10");
 			Assert.True(Score(game) > score);
@@ -283,7 +241,7 @@ public class RunTests
 			score = Score(game);
 			Assert.Equal(0.0f, Time.timeScale);
 			game.Do("resume", "frames 30");
-			Assert.Equal("2", Label(game, "ResumeCountDown"));
+			Assert.Equal("2", game.Label("ResumeCountDown"));
 			Assert.Equal(score, Score(game));
 			game.Do("seconds 2.1");
 			Assert.True(Score(game) > score);
@@ -295,34 +253,34 @@ public class RunTests
 	{
 		using (Game game = new Game())
 		{
-			Play(game, true);
+			game.Play(tutorial: true);
 			Assert.Contains("Localytics event StartTutorial", game.Log);
-			Until(game, () => Label(game, "TutorialPanel/Text") == "Tilt your device to steer the penguin.");
-			Until(game, () => Penguin.IsDead());
-			Until(game, () => Label(game, "BigTextPanel") == "Try again!", 2);
-			Assert.DoesNotContain("ExtraLifePopupMenu", Menus(game));
+			game.Until(() => game.Label("TutorialPanel/Text") == "Tilt your device to steer the penguin.");
+			game.Until(() => game.Penguin.IsDead());
+			game.Until(() => game.Label("BigTextPanel") == "Try again!", 2);
+			Assert.DoesNotContain("ExtraLifePopupMenu", game.Menus);
 			Assert.InRange(Score(game), 42, 46);
 			game.Do("frames 5", "axis Horizontal -1", "frames 10", "axis Horizontal 0");
-			Until(game, () => Score(game) >= 67);
+			game.Until(() => Score(game) >= 67);
 			game.Do("axis Horizontal 1", "frames 10", "axis Horizontal 0");
-			Until(game, () => Label(game, "BigTextPanel") == "Great job!");
-			Until(game, () => Label(game, "TutorialPanel/Text") == "Tap to jump over the gap.");
-			Until(game, () => Score(game) >= 104);
+			game.Until(() => game.Label("BigTextPanel") == "Great job!");
+			game.Until(() => game.Label("TutorialPanel/Text") == "Tap to jump over the gap.");
+			game.Until(() => Score(game) >= 104);
 			game.Do("axis Vertical 1", "frames 1", "axis Vertical 0");
-			Until(game, () => Score(game) >= 131);
-			Assert.Equal("Great job!", Label(game, "BigTextPanel"));
-			Until(game, () => Label(game, "TutorialPanel/Text") == "Grab the powerup and smash through the obstacle.");
-			Until(game, () => Label(game, "PowerupAnimation(Clone)/Name") == "Invincible");
-			Assert.True(Penguin.HasActivePowerup<GiantPowerup>());
-			Until(game, () => Label(game, "BigTextPanel") == "Tutorial completed!");
-			Assert.False(Penguin.IsDead());
+			game.Until(() => Score(game) >= 131);
+			Assert.Equal("Great job!", game.Label("BigTextPanel"));
+			game.Until(() => game.Label("TutorialPanel/Text") == "Grab the powerup and smash through the obstacle.");
+			game.Until(() => game.Label("PowerupAnimation(Clone)/Name") == "Invincible");
+			Assert.True(game.Penguin.HasActivePowerup<GiantPowerup>());
+			game.Until(() => game.Label("BigTextPanel") == "Tutorial completed!");
+			Assert.False(game.Penguin.IsDead());
 			Assert.False(Prefs.GetBool("tutorial", true));
 			Assert.False(MainGame.instance.IsInTutorial());
-			Until(game, () => Penguin.IsDead(), 60);
+			game.Until(() => game.Penguin.IsDead(), 60);
 			game.Do("seconds 1.1", "click ExtraLifeCancelButton", "frames 2", "click BackToPlayerSelectionButton", "frames 2", "click PlayButton", "seconds 5");
 			Assert.False(MainGame.instance.IsInTutorial());
 			Assert.Equal(1, game.Log.Split("StartTutorial").Length - 1);
-			Assert.DoesNotContain("TutorialPanel", Menus(game));
+			Assert.DoesNotContain("TutorialPanel", game.Menus);
 		}
 	}
 }

@@ -41,11 +41,6 @@ public class SelectionTests
 		return MainController.instance.localPlayer.OwnsItem(PenguinDatabase.FindPenguinDescription<T>());
 	}
 
-	static string Clickable(Game game)
-	{
-		return game.Do("screen").Split('\n').First(line => line.StartsWith("clickable:"));
-	}
-
 	[Fact]
 	public void ThePenguinsAreLaidOutAndTheChoiceMovesAndIsKept()
 	{
@@ -58,7 +53,7 @@ public class SelectionTests
 			SelectionPenguinController black = Penguins.Single(p => p.penguinDescription == Selected);
 			Assert.Equal("penguin_black", black.GetComponentInChildren<SkinnedMeshRenderer>().sharedMesh.name);
 			Assert.True(black.animation.IsPlaying("idle"));
-			Assert.Contains("PlayButton", Clickable(game));
+			Assert.Contains("PlayButton", game.Clickable());
 
 			game.Do("drag " + Scene + " 100");
 			Assert.IsType<RobottoPenguinDescription>(Selected);
@@ -70,20 +65,20 @@ public class SelectionTests
 			game.Do("frames 40");
 			Assert.True(robotto.animation.IsPlaying("idle"));
 			Assert.Contains("BuyPenguinButton/Cost: 75000", game.Do("screen"));
-			Assert.DoesNotContain("PlayButton", Clickable(game));
+			Assert.DoesNotContain("PlayButton", game.Clickable());
 
 			Assert.Equal("BlackPenguinDescription", Swipe(game, -100));
 			Assert.Equal("YellowPenguinDescription", Swipe(game, -100));
-			Assert.Contains("BuyPenguinLikeButton", Clickable(game));
+			Assert.Contains("BuyPenguinLikeButton", game.Clickable());
 			game.Do("click " + Scene, "frames 40");
 			Assert.IsType<NinjaPenguinDescription>(Selected);
 			game.Do("click BuyPenguinCoinShopButton", "frames 5");
 			Assert.Contains("menus: CoinShopMenu", game.Do("screen"));
 			game.Do("click BackButton", "frames 5");
 			Assert.Contains("menus: PlayMenu", game.Do("screen"));
-			Assert.DoesNotContain("PlayButton", Clickable(game));
-			Assert.DoesNotContain("BuyPenguinButton", Clickable(game));
-			Assert.DoesNotContain("PowerupCancelButton", Clickable(game));
+			Assert.DoesNotContain("PlayButton", game.Clickable());
+			Assert.DoesNotContain("BuyPenguinButton", game.Clickable());
+			Assert.DoesNotContain("PowerupCancelButton", game.Clickable());
 
 			game.Restart();
 			game.Do("click StartGameButton", "frames 40");
@@ -109,7 +104,7 @@ public class SelectionTests
 			string screen = game.Do("screen");
 			Assert.Contains("CoinBalanceLabel: 1000", screen);
 			Assert.Contains("menus: PlayMenu, FeedPostMenu", screen);
-			Assert.Contains("PlayButton", Clickable(game));
+			Assert.Contains("PlayButton", game.Clickable());
 			Assert.True(Owns<PurplePenguinDescription>());
 			Assert.Equal(1, unlocks);
 			Assert.Equal("superpenguin_fb_feed_03", Player.Find("FeedPostMenu/Icon").GetComponent<UISprite>().spriteName);
@@ -144,7 +139,7 @@ public class SelectionTests
 			game.Do("pause", "resume", "frames 5");
 			Assert.True(Owns<YellowPenguinDescription>());
 			Assert.Contains("menus: PlayMenu, FeedPostMenu", game.Do("screen"));
-			Assert.Contains("PlayButton", Clickable(game));
+			Assert.Contains("PlayButton", game.Clickable());
 
 			game.Restart();
 			Assert.True(Prefs.GetBool("FacebookLiked", false));
@@ -159,24 +154,24 @@ public class SelectionTests
 		{
 			Open(game, 500);
 			Assert.Contains("Booster1010/Cost: 300", game.Do("screen"));
-			Assert.DoesNotContain("PowerupCancelButton", Clickable(game));
+			Assert.DoesNotContain("PowerupCancelButton", game.Clickable());
 
 			game.Do("click Booster1010", "frames 2");
 			Assert.Contains("CoinBalanceLabel: 200", game.Do("screen"));
 			Assert.Contains(MainController.instance.localPlayer.items, i => i.description is RocketBooster1PowerupDescription);
-			Assert.Contains("PowerupCancelButton", Clickable(game));
+			Assert.Contains("PowerupCancelButton", game.Clickable());
 
 			game.Do("click Booster1006", "frames 2");
 			Assert.Contains("menus: PlayMenu, NotEnoughCoinsMenu", game.Do("screen"));
 			game.Do("click CloseButton", "frames 2");
 			Assert.Contains("menus: PlayMenu\n", game.Do("screen"));
-			Assert.Single(Clickable(game).Split(", "), name => name == "PowerupCancelButton");
-			Assert.DoesNotContain("BuyPenguin", Clickable(game));
+			Assert.Single(game.Clickable().Split(", "), name => name == "PowerupCancelButton");
+			Assert.DoesNotContain("BuyPenguin", game.Clickable());
 
 			game.Do("click Booster1010/PowerupCancelButton", "frames 2");
 			Assert.Contains("CoinBalanceLabel: 500", game.Do("screen"));
 			Assert.Empty(MainController.instance.localPlayer.items);
-			Assert.DoesNotContain("PowerupCancelButton", Clickable(game));
+			Assert.DoesNotContain("PowerupCancelButton", game.Clickable());
 		}
 	}
 
