@@ -2,26 +2,22 @@ using System;
 using System.IO;
 using Utils;
 
-public class DailyReward : Savable
-{
+public class DailyReward : Savable {
 	public bool claimed;
 	public int consecutiveClaimDays;
 
 	private DateTime lastClaimDay = DateTime.MinValue;
 	private int claimDays;
 
-	public void Update()
-	{
+	public void Update() {
 		double daysSinceClaim = (DateTime.Today - lastClaimDay).TotalDays;
 		claimed = daysSinceClaim == 0;
 		consecutiveClaimDays = claimed ? claimDays - 1 : (daysSinceClaim == 1 ? claimDays : 0);
 	}
 
-	public bool Claim()
-	{
+	public bool Claim() {
 		Update();
-		if (claimed)
-		{
+		if (claimed) {
 			return false;
 		}
 		claimDays = consecutiveClaimDays + 1;
@@ -30,14 +26,12 @@ public class DailyReward : Savable
 		return true;
 	}
 
-	public void WriteSaveData(BinaryWriter writer)
-	{
+	public void WriteSaveData(BinaryWriter writer) {
 		BinarySaveUtils.WriteDateTime(lastClaimDay, writer);
 		writer.Write(claimDays);
 	}
 
-	public void ReadSaveData(BinaryReader reader)
-	{
+	public void ReadSaveData(BinaryReader reader) {
 		lastClaimDay = BinarySaveUtils.ReadDateTime(reader);
 		claimDays = reader.ReadInt32();
 		Update();

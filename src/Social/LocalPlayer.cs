@@ -7,8 +7,7 @@ using Upgrades;
 using Upgrades.Descriptions;
 using Utils;
 
-public class LocalPlayer : Savable
-{
+public class LocalPlayer : Savable {
 	public event Action coinsUpdated;
 
 	public float highScore;
@@ -20,108 +19,88 @@ public class LocalPlayer : Savable
 
 	private int _coins;
 
-	public int coins
-	{
+	public int coins {
 		get { return _coins; }
-		set
-		{
+		set {
 			_coins = value;
-			if (coinsUpdated != null)
-			{
+			if (coinsUpdated != null) {
 				coinsUpdated();
 			}
 		}
 	}
 
-	public Social.LocalGameUser localGameUser
-	{
+	public Social.LocalGameUser localGameUser {
 		get { return MainController.instance.socialPlatformManager.localGameUser; }
 	}
 
-	public static LocalPlayer CreateDefaultPlayer()
-	{
+	public static LocalPlayer CreateDefaultPlayer() {
 		LocalPlayer player = new LocalPlayer();
 		player.upgrades = UpgradeDatabase.CreateDefaultUpgrades();
 		player.achievementManager = AchievementManager.CreateDefaultAchievementManager();
 		return player;
 	}
 
-	public static LocalPlayer CreateFromSaveData(BinaryReader reader)
-	{
+	public static LocalPlayer CreateFromSaveData(BinaryReader reader) {
 		LocalPlayer player = new LocalPlayer();
 		player.ReadSaveData(reader);
 		return player;
 	}
 
-	public bool OwnsItem(Description description)
-	{
+	public bool OwnsItem(Description description) {
 		return items.Exists(item => item.description == description);
 	}
 
-	public BaseItem FindItemWithDescriptionType<T>() where T : Description
-	{
+	public BaseItem FindItemWithDescriptionType<T>() where T : Description {
 		return items.Find(item => item.description is T);
 	}
 
-	public void AddItem(BaseItem item)
-	{
+	public void AddItem(BaseItem item) {
 		items.Add(item);
 		PenguinDescription penguinDescription = item.description as PenguinDescription;
-		if (penguinDescription != null)
-		{
+		if (penguinDescription != null) {
 			GameEvents.UnlockPenguinEvent.Dispatch(MainController.instance.gameEventDispatcher, penguinDescription);
 		}
 	}
 
-	public void RemoveItem(BaseItem item)
-	{
+	public void RemoveItem(BaseItem item) {
 		items.Remove(item);
 	}
 
-	public bool CanAffordCoins(int cost)
-	{
+	public bool CanAffordCoins(int cost) {
 		return coins >= cost;
 	}
 
-	public bool CanAffordItem(Description description)
-	{
+	public bool CanAffordItem(Description description) {
 		return CanAffordCoins(description.cost);
 	}
 
-	public void PurchaseItem(Description description)
-	{
+	public void PurchaseItem(Description description) {
 		PurchaseItem(description.CreateItem());
 	}
 
-	public void PurchaseItem(BaseItem item)
-	{
+	public void PurchaseItem(BaseItem item) {
 		coins -= item.description.cost;
 		AddItem(item);
 	}
 
-	public Upgrade GetUpgrade(UpgradeDescription upgradeDescription)
-	{
+	public Upgrade GetUpgrade(UpgradeDescription upgradeDescription) {
 		return upgrades.GetUpgrade(upgradeDescription);
 	}
 
-	public void ReportNewScore(float score)
-	{
+	public void ReportNewScore(float score) {
 		highScore = Math.Max(highScore, score);
 		MainController.instance.socialPlatformManager.ReportScore(score, MainController.instance.distanceRunLeaderboardDescription);
 	}
 
-	public void ReportNewPenguinSavedScore(int score)
-	{
+	public void ReportNewPenguinSavedScore(int score) {
 		MainController.instance.socialPlatformManager.ReportScore(score, MainController.instance.penguinsSavedLeaderboardDescription);
 	}
 
-	public void WriteSaveData(BinaryWriter writer)
-	{
+	public void WriteSaveData(BinaryWriter writer) {
 		writer.Write(coins);
 		writer.Write(highScore);
 		writer.Write(items.Count);
-		foreach (BaseItem item in items)
-		{
+		foreach (BaseItem item in items) {
 			BinarySaveUtils.WriteItem(item, writer);
 		}
 		upgrades.WriteSaveData(writer);
@@ -130,13 +109,11 @@ public class LocalPlayer : Savable
 		achievementManager.WriteSaveData(writer);
 	}
 
-	public void ReadSaveData(BinaryReader reader)
-	{
+	public void ReadSaveData(BinaryReader reader) {
 		coins = reader.ReadInt32();
 		highScore = reader.ReadSingle();
 		int count = reader.ReadInt32();
-		for (int i = 0; i < count; i++)
-		{
+		for (int i = 0; i < count; i++) {
 			items.Add(BinarySaveUtils.ReadItem(reader));
 		}
 		upgrades.ReadSaveData(reader);

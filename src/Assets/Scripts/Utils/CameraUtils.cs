@@ -1,9 +1,6 @@
-namespace Utils
-{
-	public class CameraUtils
-	{
-		public static void FadeCamera(float time)
-		{
+namespace Utils {
+	public class CameraUtils {
+		public static void FadeCamera(float time) {
 			iTween.CameraFadeAdd();
 			iTween.CameraFadeFrom(1f, time);
 		}

@@ -1,7 +1,6 @@
 using System.IO;
 
-public interface Savable
-{
+public interface Savable {
 	void WriteSaveData(BinaryWriter writer);
 	void ReadSaveData(BinaryReader reader);
 }

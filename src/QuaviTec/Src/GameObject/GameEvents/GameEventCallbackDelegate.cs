@@ -1,4 +1,4 @@
 namespace GameEvents
 {
-	public delegate void GameEventCallbackDelegate<T>(T gameEvent) where T : GameEvent;
+    public delegate void GameEventCallbackDelegate<T>(T gameEvent) where T : GameEvent;
 }

@@ -1,7 +1,6 @@
 using UnityEngine;
 
-public class DeathOnPlayerImpact : MonoBehaviour
-{
+public class DeathOnPlayerImpact : MonoBehaviour {
 	public float knockSpeed = 15.0f;
 	public float knockGravity = 25.0f;
 	public float destroyDelay = 2.0f;
@@ -9,25 +8,20 @@ public class DeathOnPlayerImpact : MonoBehaviour
 	private bool knocked;
 	private Vector3 knockVelocity;
 
-	public void OnPlayerHit(ControllerColliderHit collision)
-	{
+	public void OnPlayerHit(ControllerColliderHit collision) {
 		MonsterController player = MainGame.instance.playerController;
 
-		if (!player.IsDead())
-		{
+		if (!player.IsDead()) {
 			player.SendMessage("OnImpactDeath");
 		}
 	}
 
-	public void OnInvinciblePlayerHit(ControllerColliderHit collision)
-	{
-		if (!knocked)
-		{
+	public void OnInvinciblePlayerHit(ControllerColliderHit collision) {
+		if (!knocked) {
 			knocked = true;
 			MainGame.instance.playerController.SendMessage("OnImpactDestroy", SendMessageOptions.DontRequireReceiver);
 
-			foreach (Collider obstacleCollider in GetComponentsInChildren<Collider>())
-			{
+			foreach (Collider obstacleCollider in GetComponentsInChildren<Collider>()) {
 				obstacleCollider.enabled = false;
 			}
 
@@ -37,10 +31,8 @@ public class DeathOnPlayerImpact : MonoBehaviour
 		}
 	}
 
-	public void Update()
-	{
-		if (knocked)
-		{
+	public void Update() {
+		if (knocked) {
 			knockVelocity.y -= knockGravity * Time.deltaTime;
 			transform.position += knockVelocity * Time.deltaTime;
 		}
