@@ -34,11 +34,9 @@ public class AfterRunTests
 		Assert.Equal("menus: GameOverMenu", game.Menus);
 	}
 
-	static void PickUp(Game game, int powerupId)
+	static void PickUp(Game game)
 	{
-		GameObject pickup = new GameObject("PowerupPickup");
-		pickup.AddComponent<SphereCollider>().isTrigger = true;
-		pickup.AddComponent<PowerupPickup>().powerupDescriptionId = powerupId;
+		GameObject pickup = (GameObject)UnityEngine.Object.Instantiate(GameObjectDatabase.instance.GetGameObject("TrackSections/powerup_1").transform.FindChild("PowerupPickup").gameObject);
 		pickup.transform.position = game.Penguin.transform.position + game.Penguin.transform.forward + Vector3.up;
 	}
 
@@ -92,7 +90,7 @@ public class AfterRunTests
 			Assert.Equal(0, MainController.instance.localPlayer.coins);
 			game.Do("frames 10");
 			UnityEngine.Random.seed = 9;
-			PickUp(game, 0);
+			PickUp(game);
 			game.Do("frames 2");
 			float start = Time.time;
 			Assert.True(game.Penguin.HasActivePowerup<FishFrenzyPowerup>());
@@ -108,7 +106,7 @@ public class AfterRunTests
 
 			game.Until(() => Time.time >= start + 1);
 			UnityEngine.Random.seed = 9;
-			PickUp(game, 0);
+			PickUp(game);
 			game.Do("frames 1");
 			float restart = Time.time;
 			Assert.Null(game.Label("PowerupAnimation(Clone)/Name"));
@@ -215,7 +213,7 @@ public class AfterRunTests
 				game.Do("click StartGameButton", "seconds 4", "frames 1", "click PlayButton", "frames 2");
 				Assert.Equal(Scene, game.rootScene);
 				UnityEngine.Random.seed = 3;
-				PickUp(game, 0);
+				PickUp(game);
 				GameOver(game);
 				Assert.Equal(1, MainGame.instance.scorePenguinSaved);
 				Assert.Equal("G:3=800, G:2=600, G:1=" + Score, Reported("601"));

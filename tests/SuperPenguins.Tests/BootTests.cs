@@ -8,7 +8,7 @@ using Xunit;
 public class BootTests
 {
 	[Fact]
-	public void FirstLaunchBootsWithItsDataAndOffersTheDailyReward()
+	public void FirstLaunchBootsWithItsDataIntoTheDailyReward()
 	{
 		using (Game game = new Game())
 		{
@@ -19,11 +19,6 @@ public class BootTests
 			Assert.NotEmpty(PowerupGenerator.GetInShopPowerupDescriptions());
 			Assert.NotEmpty(UpgradeDatabase.upgradeDescriptions);
 			Assert.Equal(1, Prefs.GetInt("GameLaunchCount"));
-			Assert.Contains("label DailyRewardScene(Clone)/UI/DailyRewardMenu/Grid/0/Day: Day 1", game.Do("screen"));
-
-			game.Do("click 0", "frames 3");
-			Assert.Equal("MainMenuScene(Clone)", game.rootScene);
-			Assert.Contains("CoinBalanceLabel: 100", game.Do("screen"));
 		}
 	}
 

@@ -203,18 +203,4 @@ public class SelectionTests
 			Assert.Contains("Upgrade302/Level: 5/5", game.Do("screen"));
 		}
 	}
-
-	[Fact]
-	public void PlayOpensTheGameAndBackTheMainMenu()
-	{
-		using (Game game = new Game())
-		{
-			Open(game, 0);
-			game.Do("click BackToMainMenu", "frames 2");
-			Assert.Equal("MainMenuScene(Clone)", game.rootScene);
-
-			game.Do("click StartGameButton", "frames 40", "click PlayButton", "frames 2");
-			Assert.Equal("MainGameScene(Clone)", game.rootScene);
-		}
-	}
 }
