@@ -4,6 +4,11 @@ using UnityEngine;
 namespace Utils {
 	public class GameObjectUtils {
 		public static void SetForceInactive(GameObject gameObject, bool inactive) {
+			ForceInactive force = gameObject.GetComponent<ForceInactive>();
+			if (force == null) {
+				force = gameObject.AddComponent<ForceInactive>();
+			}
+			force.inactive = inactive;
 			gameObject.SetActiveRecursively(!inactive);
 		}
 

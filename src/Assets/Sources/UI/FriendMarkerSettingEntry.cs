@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class FriendMarkerSettingEntry : MonoBehaviour
 {
-	void OnEnable()
+	void Start()
 	{
 	    if(!MainController.instance.socialPlatformManager.SupportLeaderboard()){
 	        Utils.GameObjectUtils.SetForceInactive(gameObject, true);

@@ -25,7 +25,7 @@ public class PowerupShopButton : PurchaseMenuElement
 
 	void OnEnable()
 	{
-		NGUITools.SetActive(cancelButton, item != null);
+		Utils.GameObjectUtils.SetForceInactive(cancelButton, item == null);
 	}
 
 	public void OnClick()
@@ -38,7 +38,7 @@ public class PowerupShopButton : PurchaseMenuElement
 			{
 				item = powerupDescription.CreateItem();
 				localPlayer.PurchaseItem(item);
-				NGUITools.SetActive(cancelButton, true);
+				Utils.GameObjectUtils.SetForceInactive(cancelButton, false);
 
 				if (purchaseMenuBase.defaultBuyAudioClip != null)
 				{
@@ -59,7 +59,7 @@ public class PowerupShopButton : PurchaseMenuElement
 			MainController.instance.localPlayer.RemoveItem(item);
 			MainController.instance.localPlayer.coins += powerupDescription.cost;
 			item = null;
-			NGUITools.SetActive(cancelButton, false);
+			Utils.GameObjectUtils.SetForceInactive(cancelButton, true);
 		}
 	}
 }

@@ -1,9 +1,0 @@
-using UnityEngine;
-
-public class MenuCloseButton : MenuElement
-{
-	public void OnClick()
-	{
-		menuBase.Deactivate();
-	}
-}
