@@ -168,7 +168,8 @@ public class SelectionTests
 			Assert.Single(game.Clickable().Split(", "), name => name == "PowerupCancelButton");
 			Assert.DoesNotContain("BuyPenguin", game.Clickable());
 
-			game.Do("click Booster1010/PowerupCancelButton", "frames 2");
+			game.Restart();
+			game.Do("click StartGameButton", "frames 40", "click Booster1010/PowerupCancelButton", "frames 2");
 			Assert.Contains("CoinBalanceLabel: 500", game.Do("screen"));
 			Assert.Empty(MainController.instance.localPlayer.items);
 			Assert.DoesNotContain("PowerupCancelButton", game.Clickable());

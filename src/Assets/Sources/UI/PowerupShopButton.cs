@@ -25,6 +25,7 @@ public class PowerupShopButton : PurchaseMenuElement
 
 	void OnEnable()
 	{
+		item = MainController.instance.localPlayer.items.Find(i => i.description.id == powerupDescriptionId);
 		Utils.GameObjectUtils.SetForceInactive(cancelButton, item == null);
 	}
 
