@@ -4,6 +4,7 @@ public class UpgradeButton : PurchaseMenuElement
 {
 	public int upgradeDescriptionId;
 	public UILabel levelLabel;
+	public UILabel costLabel;
 
 	Upgrades.Upgrade upgrade
 	{
@@ -21,6 +22,11 @@ public class UpgradeButton : PurchaseMenuElement
 		if (levelLabel != null)
 		{
 			levelLabel.text = (upgrade.level + 1) + "/" + upgrade.upgradeDescription.levels.Length;
+		}
+		if (costLabel != null)
+		{
+			Upgrades.Descriptions.UpgradeLevelDescription next = upgrade.GetNextUpgradeLevelDescription();
+			costLabel.text = next != null ? next.cost.ToString() : "";
 		}
 	}
 
