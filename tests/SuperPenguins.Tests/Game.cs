@@ -117,6 +117,11 @@ public sealed class Game : IDisposable
 		return Lines("clickable:", screen).First();
 	}
 
+	public string Music
+	{
+		get { return string.Join(" ", MainController.instance.globalAudioListener.GetComponents<AudioSource>().Where(a => a.isPlaying).Select(a => a.clip.name)); }
+	}
+
 	public LocalPlayer player
 	{
 		get { return MainController.instance.localPlayer; }

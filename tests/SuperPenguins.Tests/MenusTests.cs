@@ -69,6 +69,7 @@ public class MenusTests
 		using (Game game = new Game(RuntimePlatform.IPhonePlayer))
 		{
 			game.Do("click 0", "frames 3");
+			Assert.Equal("menu_interlude", game.Music);
 			string screen = game.Do("screen");
 			Assert.Contains("ShowLeaderboardButton", game.Clickable(screen));
 			Assert.Null(Player.Find("NormalButtons"));
@@ -89,6 +90,7 @@ public class MenusTests
 			Assert.Equal(1f, NGUITools.soundVolume);
 			Assert.True(Prefs.GetBool("sound"));
 			Assert.False(Prefs.GetBool("music", true));
+			Assert.Equal("", game.Music);
 			Assert.True(Prefs.GetBool("friendmarker"));
 			Assert.Equal("clickable: MusicOnButton, SoundOffButton, FriendMarkerOffButton, German, BackButton", Settings(game, game.Do("screen")));
 
@@ -107,6 +109,8 @@ public class MenusTests
 			Assert.Equal("German", Localization.instance.currentLanguage);
 			Assert.Contains("SettingsMenu/Title: Einstellungen", screen);
 			Assert.Equal("clickable: MusicOnButton, SoundOffButton, FriendMarkerOffButton, English, BackButton", Settings(game, screen));
+			game.Do("click MusicOnButton");
+			Assert.Equal("menu_interlude", game.Music);
 			screen = game.Do("key Escape", "frames 2", "screen");
 			Assert.Contains("menus: MainMenu", screen);
 			Assert.DoesNotContain("Application.Quit", game.Log);

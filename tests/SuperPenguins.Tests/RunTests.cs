@@ -27,6 +27,7 @@ public class RunTests
 		{
 			game.Play();
 			Assert.Equal("menus: Hud", game.Menus);
+			Assert.Equal("game_interlude", game.Music);
 			Assert.Equal("0", game.Label("GameSessionCoinsLabel"));
 			Assert.IsType<StartCinematicCam>(MainGame.instance.cameraBehaviour);
 			game.Do("seconds 2");
@@ -50,7 +51,9 @@ public class RunTests
 			Assert.Null(game.Label("HideIfHighscore"));
 			Assert.Equal((100 + coins).ToString(), game.Label("CoinBalanceLabel"));
 			Assert.Contains("Localytics event Gameover Coins=" + coins, game.Log);
-			game.Do("click BackToPlayerSelectionButton", "frames 2", "click PlayButton", "frames 2");
+			game.Do("click BackToPlayerSelectionButton", "frames 2");
+			Assert.Equal("menu_theme", game.Music);
+			game.Do("click PlayButton", "frames 2");
 			Assert.Equal(Scene, game.rootScene);
 			Assert.Equal("0", game.Label("GameSessionCoinsLabel"));
 			Assert.InRange(Score(game), 0, 3);

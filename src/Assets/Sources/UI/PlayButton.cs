@@ -4,6 +4,7 @@ public class PlayButton : MenuElement
 {
 	public void OnClick()
 	{
+		MainController.instance.rootScene.GetComponent<MenuBgMusicPlayer>().StopBgMusic();
 		MainController.instance.SetRootScene("Scenes/MainGameScene");
 	}
 }
