@@ -228,6 +228,7 @@ public class MainController : MonoBehaviour
 	private void OnApplicationQuit()
 	{
 		SaveGame();
+		AnalyticManager.analytic.EndSession();
 	}
 
 	#endregion
