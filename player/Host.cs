@@ -13,10 +13,10 @@ public static class Host
 		Player.Start(dataPath, platform, seed);
 	}
 
-	public static GameObject FindTouchable(string nameOrPath)
+	public static GameObject Find(string nameOrPath, bool touchable = false)
 	{
 		string[] parts = nameOrPath.Split('/');
-		return Player.objects.FirstOrDefault(go => go.active && go.collider != null && go.collider.enabled && PathEndsWith(go.transform, parts));
+		return Player.objects.FirstOrDefault(go => go.active && (!touchable || go.collider != null && go.collider.enabled) && PathEndsWith(go.transform, parts));
 	}
 
 	static bool PathEndsWith(Transform t, string[] parts)
@@ -53,7 +53,8 @@ public static class Host
 				return "";
 			case "click":
 			case "drag":
-				GameObject target = FindTouchable(words[1]);
+				Player.StartPending();
+				GameObject target = Find(words[1], true);
 				if (target == null)
 				{
 					return "no touchable object " + words[1];
@@ -70,6 +71,13 @@ public static class Host
 				return "";
 			case "axis":
 				Input.SetAxis(words[1], Number(words[2]));
+				return "";
+			case "tap":
+				Input.Tap(words.Length > 2 ? new Vector2(Number(words[1]), Number(words[2])) : new Vector2(UnityEngine.Screen.width / 2f, UnityEngine.Screen.height / 2f));
+				Player.Frames(2);
+				return "";
+			case "tilt":
+				Input.acceleration = new Vector3(Number(words[1]), 0f, 0f);
 				return "";
 			case "key":
 				KeyCode key = Enum.Parse<KeyCode>(words[1]);
@@ -106,6 +114,7 @@ public static class Host
 			}
 		}
 		text.AppendLine("clickable: " + string.Join(", ", shown.Where(Clickable).Select(go => go.name)));
+		text.AppendLine("playing: " + string.Join(", ", shown.SelectMany(go => go.GetComponents<AudioSource>()).Where(a => a.enabled && a.clip != null && a.isPlaying).Select(a => a.clip.name)));
 		return text.ToString();
 	}
 

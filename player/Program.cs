@@ -24,17 +24,13 @@ public static class Program
 		}
 		Host.Start(data, platform, seed);
 		string line;
-		while ((line = Console.ReadLine()) != null)
+		while (!Player.ended && (line = Console.ReadLine()) != null)
 		{
 			Console.WriteLine("> " + line);
 			string output = Host.Execute(line.Trim());
 			if (output.Length > 0)
 			{
 				Console.Write(output.EndsWith("\n") ? output : output + "\n");
-			}
-			if (line.Trim() == "quit")
-			{
-				break;
 			}
 		}
 	}

@@ -58,6 +58,11 @@ namespace UnityEngine
 			axes[axisName] = value;
 		}
 
+		public static void Tap(Vector2 position)
+		{
+			_touches = new[] { new Touch { position = position } };
+		}
+
 		public static bool GetKeyDown(KeyCode key)
 		{
 			return down.Contains(key);
@@ -78,11 +83,20 @@ namespace UnityEngine
 		internal static void EndFrame()
 		{
 			down.Clear();
+			if (_touches.Length > 0 && _touches[0].phase == TouchPhase.Began)
+			{
+				_touches[0].phase = TouchPhase.Ended;
+			}
+			else
+			{
+				_touches = new Touch[0];
+			}
 		}
 
 		internal static void Reset()
 		{
-			EndFrame();
+			down.Clear();
+			_touches = new Touch[0];
 			axes.Clear();
 			held.Clear();
 			mousePosition = Vector3.zero;

@@ -19,6 +19,7 @@ namespace UnityEngine
 		public static event Action reset;
 
 		public static IReadOnlyList<GameObject> objects { get { return live; } }
+		public static bool ended { get; private set; }
 
 		public static GameObject Start(string dataPath, RuntimePlatform platform = RuntimePlatform.Android, int seed = 0)
 		{
@@ -28,6 +29,7 @@ namespace UnityEngine
 				go.components.ForEach(c => c.destroyed = true);
 			}
 			live.Clear();
+			ended = false;
 			coroutines.Clear();
 			doomed.Clear();
 			Time.Reset();
@@ -49,18 +51,7 @@ namespace UnityEngine
 			Time.deltaTime = frameLength * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.realtimeSinceStartup += frameLength;
-			foreach (Component c in Behaviours())
-			{
-				if (c.awoken && !c.started && IsRunning(c))
-				{
-					c.started = true;
-					object result = Call(c, "Start");
-					if (result is IEnumerator routine && c is MonoBehaviour mb)
-					{
-						StartCoroutine(mb, routine);
-					}
-				}
-			}
+			StartPending();
 			Run("Update");
 			foreach (Coroutine co in coroutines.ToArray())
 			{
@@ -81,6 +72,22 @@ namespace UnityEngine
 			coroutines.RemoveAll(co => co.done);
 			DestroyDue();
 			Input.EndFrame();
+		}
+
+		public static void StartPending()
+		{
+			foreach (Component c in Behaviours())
+			{
+				if (c.awoken && !c.started && IsRunning(c))
+				{
+					c.started = true;
+					object result = Call(c, "Start");
+					if (result is IEnumerator routine && c is MonoBehaviour mb)
+					{
+						StartCoroutine(mb, routine);
+					}
+				}
+			}
 		}
 
 		static void DestroyDue()
@@ -120,6 +127,7 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Broadcast("OnApplicationQuit", null);
+			ended = true;
 		}
 
 		static void Broadcast(string message, object value)
@@ -138,27 +146,6 @@ namespace UnityEngine
 					}
 				}
 			}
-		}
-
-		public static GameObject Find(string nameOrPath)
-		{
-			string[] parts = nameOrPath.Split('/');
-			return live.Find(go =>
-			{
-				if (!go.isActive || go.destroyed)
-				{
-					return false;
-				}
-				Transform t = go.transform;
-				for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
-				{
-					if (t == null || t.name != parts[i])
-					{
-						return false;
-					}
-				}
-				return true;
-			});
 		}
 
 		static List<Component> Behaviours()

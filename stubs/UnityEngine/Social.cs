@@ -1,6 +1,7 @@
-// Stand-in for Unity's Social API on GameCenter: the local user signs in at once, friends and their scores come from tests, reports stay in memory.
+// Stand-in for Unity's Social API on GameCenter: the local user signs in at once, friends and their scores come from gamecenter-friends.txt in the data folder, reports stay in memory.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using UnityEngine.SocialPlatforms;
 
 namespace UnityEngine.SocialPlatforms
@@ -14,18 +15,6 @@ namespace UnityEngine.SocialPlatforms
 	public enum TimeScope
 	{
 		AllTime
-	}
-
-	public struct Range
-	{
-		public int from;
-		public int count;
-
-		public Range(int fromValue, int valueCount)
-		{
-			from = fromValue;
-			count = valueCount;
-		}
 	}
 
 	public interface IUserProfile
@@ -97,6 +86,7 @@ namespace UnityEngine
 
 			public void Authenticate(Action<bool> callback)
 			{
+				Debug.Log("Social.Authenticate");
 				authenticated = true;
 				callback?.Invoke(true);
 			}
@@ -129,17 +119,17 @@ namespace UnityEngine
 			public string id { get; set; }
 			public UserScope userScope { get; set; }
 			public TimeScope timeScope { get; set; } = TimeScope.AllTime;
-			public SocialPlatforms.Range range { get; set; } = new SocialPlatforms.Range(1, 10);
 			public bool loading { get { return false; } }
 			public IScore[] scores { get; set; } = new IScore[0];
 			public IScore localUserScore { get; set; }
 
 			public void LoadScores(Action<bool> callback)
 			{
-				List<Score> board = Ranked(id, userScope == UserScope.FriendsOnly);
+				List<Score> board = reported.FindAll(s => s.leaderboardID == id && (userScope == UserScope.Global || s.userID == user.id || friends.Exists(f => f.id == s.userID)));
+				board.Sort((a, b) => b.value.CompareTo(a.value));
+				board = board.ConvertAll(s => new Score { leaderboardID = s.leaderboardID, userID = s.userID, value = s.value });
 				localUserScore = board.Find(s => s.userID == user.id) ?? new Score { leaderboardID = id, userID = user.id };
-				int from = Math.Min(Math.Max(range.from - 1, 0), board.Count);
-				scores = board.GetRange(from, Math.Min(range.count, board.Count - from)).ToArray();
+				scores = board.ToArray();
 				callback?.Invoke(user.authenticated);
 			}
 		}
@@ -161,6 +151,19 @@ namespace UnityEngine
 			friends = new List<UserProfile>();
 			reported = new List<Score>();
 			achievements = new List<Achievement>();
+			string path = Path.Combine(Application.persistentDataPath, "gamecenter-friends.txt");
+			foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+			{
+				string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+				if (words.Length == 4)
+				{
+					if (!friends.Exists(f => f.id == words[0]))
+					{
+						friends.Add(new UserProfile { id = words[0], userName = words[1] });
+					}
+					reported.Add(new Score { leaderboardID = words[2], userID = words[0], value = long.Parse(words[3]) });
+				}
+			}
 		}
 
 		public static ILocalUser localUser
@@ -168,25 +171,9 @@ namespace UnityEngine
 			get { return user; }
 		}
 
-		public static void AddFriend(string id, string name, string leaderboardID, long score)
-		{
-			if (!friends.Exists(f => f.id == id))
-			{
-				friends.Add(new UserProfile { id = id, userName = name });
-			}
-			reported.RemoveAll(s => s.userID == id && s.leaderboardID == leaderboardID);
-			reported.Add(new Score { leaderboardID = leaderboardID, userID = id, value = score });
-		}
-
-		static List<Score> Ranked(string leaderboardID, bool friendsOnly)
-		{
-			List<Score> board = reported.FindAll(s => s.leaderboardID == leaderboardID && (!friendsOnly || s.userID == user.id || friends.Exists(f => f.id == s.userID)));
-			board.Sort((a, b) => b.value.CompareTo(a.value));
-			return board.ConvertAll(s => new Score { leaderboardID = s.leaderboardID, userID = s.userID, value = s.value });
-		}
-
 		public static void ReportScore(long score, string board, Action<bool> callback)
 		{
+			Debug.Log("Social.ReportScore " + board + " " + score);
 			if (user.authenticated)
 			{
 				Score best = reported.Find(s => s.userID == user.id && s.leaderboardID == board);
@@ -202,13 +189,9 @@ namespace UnityEngine
 			callback?.Invoke(user.authenticated);
 		}
 
-		public static void LoadScores(string leaderboardID, Action<IScore[]> callback)
-		{
-			callback?.Invoke(Ranked(leaderboardID, false).ToArray());
-		}
-
 		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
 		{
+			Debug.Log("Social.ReportProgress " + achievementID + " " + progress);
 			if (user.authenticated)
 			{
 				Achievement achievement = achievements.Find(a => a.id == achievementID);

@@ -3,9 +3,7 @@ using System.IO;
 using System.Linq;
 using Powerups;
 using UnityEngine;
-using UnityEngine.SocialPlatforms;
 using Xunit;
-using GameCenter = UnityEngine.Social;
 
 public class AfterRunTests
 {
@@ -18,7 +16,7 @@ public class AfterRunTests
 
 	static bool Shows(string part)
 	{
-		return Player.Find("Player/" + part) != null;
+		return Host.Find("Player/" + part) != null;
 	}
 
 	static void Die(Game game)
@@ -46,42 +44,10 @@ public class AfterRunTests
 	{
 		Assert.Equal(title, game.Label("AchievementNotification/Name"));
 		game.Do("seconds 0.6");
-		Assert.Equal(320f, Player.Find(Scene + "/UI/AchievementNotification").transform.localPosition.y, 1);
+		Assert.Equal(320f, Host.Find(Scene + "/UI/AchievementNotification").transform.localPosition.y, 1);
 	}
 
-	static void WithFriends(Action test)
-	{
-		Action friends = () =>
-		{
-			GameCenter.AddFriend("G:2", "Anna", "601", 600);
-			GameCenter.AddFriend("G:3", "Ben", "601", 800);
-			GameCenter.AddFriend("G:3", "Ben", "602", 12);
-		};
-		_ = GameCenter.localUser;
-		Player.reset += friends;
-		try
-		{
-			test();
-		}
-		finally
-		{
-			Player.reset -= friends;
-		}
-	}
-
-	static string Reported(string leaderboard)
-	{
-		string scores = null;
-		GameCenter.LoadScores(leaderboard, s => scores = string.Join(", ", s.Select(score => score.userID + "=" + score.value)));
-		return scores;
-	}
-
-	static double Progress(string achievement)
-	{
-		IAchievement[] reported = null;
-		GameCenter.LoadAchievements(a => reported = a);
-		return reported.Single(a => a.id == achievement).percentCompleted;
-	}
+	const string Friends = "G:2 Anna 601 600\nG:3 Ben 601 800\nG:3 Ben 602 12";
 
 	[Fact]
 	public void APickupStartsARandomPowerupAnotherRestartsItAndItsUpgradeLengthensIt()
@@ -173,13 +139,13 @@ public class AfterRunTests
 			Assert.Contains("EtceteraAndroid.saveImageToGallery " + album, game.Log);
 			Assert.Contains("EtceteraAndroid.showAlert  / The screenshot has been saved to your photo album. [OK]", game.Log);
 			Assert.DoesNotContain("ScreenshotButton", game.Screen);
-			Assert.Null(Player.Find("PhotoLayout"));
+			Assert.Null(Host.Find("PhotoLayout"));
 
 			game.Do("click FacebookShareButton", "frames 2");
 			Assert.Equal("menus: GameOverMenu, FacebookShareMenu", game.Menus);
 			string caption = "I ran " + distance + "m in Super Penguins! Can you beat that?";
 			Assert.Equal(caption, game.Label("FacebookShareMenu/Caption"));
-			Texture2D shot = (Texture2D)Player.Find("FacebookShareMenu/Screenshot").renderer.material.mainTexture;
+			Texture2D shot = (Texture2D)Host.Find("FacebookShareMenu/Screenshot").renderer.material.mainTexture;
 			Assert.Equal(new[] { 480, 800 }, new[] { shot.width, shot.height });
 			game.Do("click FacebookPostButton", "frames 2");
 			Assert.Contains("Facebook login\nFacebook post image (" + shot.EncodeToPNG().Length + " bytes): " + caption + "\nFacebook post score " + distance, game.Log);
@@ -197,58 +163,52 @@ public class AfterRunTests
 	[Fact]
 	public void OnIPhoneGameCenterLoadsFriendsScoresShowsItsUiAndGetsTheRunsScoresAndProgress()
 	{
-		WithFriends(() =>
+		using (Game game = new Game(RuntimePlatform.IPhonePlayer, Friends))
 		{
-			using (Game game = new Game(RuntimePlatform.IPhonePlayer))
-			{
-				Assert.True(GameCenter.localUser.authenticated);
-				Assert.Equal(new[] { "Anna 600/0", "Ben 800/12" }, MainController.instance.localPlayer.localGameUser.friends.Select(f => f.name + " " + f.GetHighScore(MainController.instance.distanceRunLeaderboardDescription) + "/" + f.GetHighScore(MainController.instance.penguinsSavedLeaderboardDescription)));
-				game.Do("frames 5", "click 0", "frames 3");
-				string[] clickable = game.Lines("clickable: ").Single().Substring(11).Split(", ");
-				Assert.Contains("ShowLeaderboardButton", clickable);
-				Assert.Contains("ShowAchievementsButton", clickable);
-				Assert.DoesNotContain("AchievementsButton", clickable);
-				game.Do("click ShowLeaderboardButton", "click ShowAchievementsButton");
-				Assert.Contains("Social.ShowLeaderboardUI\nLocalytics screen GameCenter Screen\nSocial.ShowAchievementsUI\n", game.Log);
+			Assert.Contains("Social.Authenticate", game.Log);
+			Assert.Equal(new[] { "Anna 600/0", "Ben 800/12" }, MainController.instance.localPlayer.localGameUser.friends.Select(f => f.name + " " + f.GetHighScore(MainController.instance.distanceRunLeaderboardDescription) + "/" + f.GetHighScore(MainController.instance.penguinsSavedLeaderboardDescription)));
+			game.Do("frames 5", "click 0", "frames 3");
+			string[] clickable = game.Lines("clickable: ").Single().Substring(11).Split(", ");
+			Assert.Contains("ShowLeaderboardButton", clickable);
+			Assert.Contains("ShowAchievementsButton", clickable);
+			Assert.DoesNotContain("AchievementsButton", clickable);
+			game.Do("click ShowLeaderboardButton", "click ShowAchievementsButton");
+			Assert.Contains("Social.ShowLeaderboardUI\nLocalytics screen GameCenter Screen\nSocial.ShowAchievementsUI\n", game.Log);
 
-				Prefs.SetValue("tutorial", false);
-				game.Do("click StartGameButton", "seconds 4", "frames 1", "click PlayButton", "frames 2");
-				Assert.Equal(Scene, game.rootScene);
-				UnityEngine.Random.seed = 3;
-				PickUp(game, 0);
-				GameOver(game);
-				Assert.Equal(1, MainGame.instance.scorePenguinSaved);
-				Assert.Equal("G:3=800, G:2=600, G:1=" + Score, Reported("601"));
-				Assert.Equal("G:3=12, G:1=1", Reported("602"));
-				Assert.Equal(10.0, Progress("505"), 3);
-				Assert.Equal(2.0, Progress("504"), 3);
-			}
-		});
+			Prefs.SetValue("tutorial", false);
+			game.Do("click StartGameButton", "seconds 4", "frames 1", "click PlayButton", "frames 2");
+			Assert.Equal(Scene, game.rootScene);
+			UnityEngine.Random.seed = 3;
+			PickUp(game, 0);
+			GameOver(game);
+			Assert.Equal(1, MainGame.instance.scorePenguinSaved);
+			Assert.Contains("Social.ReportScore 601 " + Score + "\n", game.Log);
+			Assert.Contains("Social.ReportScore 602 1\n", game.Log);
+			Assert.Contains("Social.ReportProgress 505 10\n", game.Log);
+			Assert.Contains("Social.ReportProgress 504 2\n", game.Log);
+		}
 	}
 
 	[Fact]
 	public void PassingAFriendsHighScoreSendsTheEventCompletesItsAchievementAndShowsTheNextFriend()
 	{
-		WithFriends(() =>
+		using (Game game = new Game(RuntimePlatform.IPhonePlayer, Friends))
 		{
-			using (Game game = new Game(RuntimePlatform.IPhonePlayer))
-			{
-				Prefs.SetValue("friendmarker", true);
-				int overtaken = 0;
-				MainController.instance.AddGameEventListener<GameEvents.OvertakeFriendScoreEvent>(e => overtaken++);
-				game.Play(1000, false, "Booster1012");
-				Assert.Equal("Anna", game.Label("FriendScoreMarker/Name"));
-				Assert.Equal("600m", game.Label("FriendScoreMarker/Score"));
-				game.Until(() => Score >= 600);
-				Assert.Equal(1, overtaken);
-				SlidesIn(game, "Overtaker");
-				Assert.Equal(100.0, Progress("509"), 3);
-				game.Until(() => game.Label("FriendScoreMarker/Name") == "Ben", 2);
-				Assert.Equal("800m", game.Label("FriendScoreMarker/Score"));
-				game.Until(() => Score >= 800);
-				Assert.Equal(2, overtaken);
-				game.Until(() => game.Label("FriendScoreMarker/Name") == null, 2);
-			}
-		});
+			Prefs.SetValue("friendmarker", true);
+			int overtaken = 0;
+			MainController.instance.AddGameEventListener<GameEvents.OvertakeFriendScoreEvent>(e => overtaken++);
+			game.Play(1000, false, "Booster1012");
+			Assert.Equal("Anna", game.Label("FriendScoreMarker/Name"));
+			Assert.Equal("600m", game.Label("FriendScoreMarker/Score"));
+			game.Until(() => Score >= 600);
+			Assert.Equal(1, overtaken);
+			SlidesIn(game, "Overtaker");
+			Assert.Contains("Social.ReportProgress 509 100\n", game.Log);
+			game.Until(() => game.Label("FriendScoreMarker/Name") == "Ben", 2);
+			Assert.Equal("800m", game.Label("FriendScoreMarker/Score"));
+			game.Until(() => Score >= 800);
+			Assert.Equal(2, overtaken);
+			game.Until(() => game.Label("FriendScoreMarker/Name") == null, 2);
+		}
 	}
 }

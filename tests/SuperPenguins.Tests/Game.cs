@@ -15,17 +15,21 @@ public sealed class Game : IDisposable
 	readonly StringWriter log = new StringWriter();
 	readonly TextWriter console = Console.Out;
 
-	public Game(RuntimePlatform platform = RuntimePlatform.Android, string data = null)
+	public Game(RuntimePlatform platform = RuntimePlatform.Android, string friends = null)
 	{
-		this.data = data ?? Path.Combine(Path.GetTempPath(), "superpenguins-" + Guid.NewGuid().ToString("N"));
+		data = Path.Combine(Path.GetTempPath(), "superpenguins-" + Guid.NewGuid().ToString("N"));
+		if (friends != null)
+		{
+			File.WriteAllText(Path.Combine(Directory.CreateDirectory(data).FullName, "gamecenter-friends.txt"), friends);
+		}
 		Start(platform);
 	}
 
-	public void Start(RuntimePlatform platform = RuntimePlatform.Android)
+	public void Start(RuntimePlatform platform = RuntimePlatform.Android, int seed = 0)
 	{
 		Console.SetOut(log);
 		ForgetGameStatics();
-		Host.Start(data, platform);
+		Host.Start(data, platform, seed);
 		Player.Frames(5);
 	}
 
@@ -158,10 +162,10 @@ public sealed class Game : IDisposable
 		get { return MainController.instance.rootScene.name; }
 	}
 
-	public void Restart()
+	public void Restart(int seed = 0)
 	{
 		Do("quit");
-		Start(Application.platform);
+		Start(Application.platform, seed);
 	}
 
 	public void Dispose()

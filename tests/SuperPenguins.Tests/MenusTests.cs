@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -71,7 +70,7 @@ public class MenusTests
 			game.Do("click 0", "frames 3");
 			string screen = game.Do("screen");
 			Assert.Contains("ShowLeaderboardButton", game.Clickable(screen));
-			Assert.Null(Player.Find("NormalButtons"));
+			Assert.Null(Host.Find("NormalButtons"));
 
 			screen = game.Do("click SettingsButton", "frames 2", "screen");
 			Assert.Contains("menus: SettingsMenu", screen);
@@ -81,8 +80,8 @@ public class MenusTests
 			screen = game.Do("click SoundOffButton", "screen");
 			Assert.Equal(0f, NGUITools.soundVolume);
 			Assert.False(Prefs.GetBool("sound", true));
-			Assert.Equal("sound_off_pressed", Player.Find("SoundOffButton").GetComponent<UISprite>().spriteName);
-			Assert.Equal("sound_on", Player.Find("SoundOnButton").GetComponent<UISprite>().spriteName);
+			Assert.Equal("sound_off_pressed", Host.Find("SoundOffButton").GetComponent<UISprite>().spriteName);
+			Assert.Equal("sound_on", Host.Find("SoundOnButton").GetComponent<UISprite>().spriteName);
 			Assert.Contains("SoundOnButton", Settings(game, screen));
 			Assert.DoesNotContain("SoundOffButton", Settings(game, screen));
 			game.Do("click SoundOnButton", "click MusicOffButton", "click FriendMarkerOnButton");
@@ -142,7 +141,7 @@ public class MenusTests
 			game.Do("click 0", "frames 2");
 			Assert.Contains("IABAndroid.purchaseProduct 705: not paid", game.Log);
 			Assert.Equal(100, game.player.coins);
-			Assert.Null(Player.Find("BgFadePanel"));
+			Assert.Null(Host.Find("BgFadePanel"));
 			Assert.DoesNotContain("Thank you!", game.Log);
 
 			IABAndroid.testPurchasesSucceed = true;
@@ -156,7 +155,7 @@ public class MenusTests
 			Assert.True(Prefs.GetBool("purchasedBestValueCoins"));
 			Assert.True(game.player.OwnsItem(DescriptionDatabase.FindDescription(2009)));
 			Assert.DoesNotContain("RewardBanner", screen);
-			Assert.Null(Player.Find("BgFadePanel"));
+			Assert.Null(Host.Find("BgFadePanel"));
 
 			game.Do("click BackButton", "frames 2");
 			Assert.Contains("MainMenu/CoinBalanceLabel: 68100", game.Do("screen"));
@@ -172,7 +171,7 @@ public class MenusTests
 			string screen = game.Do("click AchievementsButton", "frames 3", "screen");
 			int total = game.player.achievementManager.achievements.Sum(a => a.description.points);
 			Assert.Contains("AchievementsMenu/AchievementPointsLabel: 0/" + total + " Points", screen);
-			Transform grid = Player.Find("AchievementEntryPanel/Grid").transform;
+			Transform grid = Host.Find("AchievementEntryPanel/Grid").transform;
 			Assert.Equal(game.player.achievementManager.achievements.Count, grid.childCount);
 			Assert.Contains("Grid/0/Name: Long Distance", screen);
 			Assert.Contains("Grid/0/Description: Run 1000m in a single run.", screen);
@@ -231,19 +230,17 @@ public class MenusTests
 		{
 			game.Do("click 0", "frames 3", "click TapjoyOfferwallButton");
 			Assert.Contains("TapjoyAndroid.showOffers", game.Log);
-			Assert.Null(Player.Find("MainMenuScene(Clone)").GetComponent<ShowTapjoyFeaturedApp>());
+			Assert.DoesNotContain("TapjoyAndroid.showFeaturedApp", game.Log);
+			Assert.DoesNotContain("ChartBoostAndroid.showInterstitial", game.Log);
 
-			game.Restart();
-			Assert.NotNull(Player.Find("MainMenuScene(Clone)").GetComponent<ShowTapjoyFeaturedApp>());
-			if (!game.Log.Contains("ChartBoostAndroid.showInterstitial"))
-			{
-				Tapjoy.OnFeaturedAppDidLoadEvent(new Hashtable());
-				Assert.Contains("TapjoyAndroid.showFeaturedApp", game.Log);
-			}
+			game.Restart(1);
+			Assert.Contains("ChartBoostAndroid.showInterstitial", game.Log);
+			Assert.DoesNotContain("TapjoyAndroid.showFeaturedApp", game.Log);
+			game.Restart(0);
 			Prefs.SetValue("IntroPlayed", true);
 			game.Do("click StartGameButton", "frames 2", "click BackToMainMenu", "frames 2");
 			Assert.Equal("MainMenuScene(Clone)", game.rootScene);
-			Assert.Null(Player.Find("MainMenuScene(Clone)").GetComponent<ShowTapjoyFeaturedApp>());
+			Assert.Equal(2, game.Log.Split("TapjoyAndroid.showFeaturedApp").Length);
 		}
 	}
 

@@ -249,7 +249,7 @@ public class RunTests
 	}
 
 	[Fact]
-	public void TheFirstRunTeachesSteeringJumpingAndPowerupsAndTheNextRunDoesNot()
+	public void TheFirstRunTeachesTiltingTappingAndPowerupsAndTheNextRunDoesNot()
 	{
 		using (Game game = new Game())
 		{
@@ -260,13 +260,14 @@ public class RunTests
 			game.Until(() => game.Label("BigTextPanel") == "Try again!", 2);
 			Assert.DoesNotContain("ExtraLifePopupMenu", game.Menus);
 			Assert.InRange(Score(game), 42, 46);
-			game.Do("frames 5", "axis Horizontal -1", "frames 10", "axis Horizontal 0");
-			game.Until(() => Score(game) >= 67);
-			game.Do("axis Horizontal 1", "frames 10", "axis Horizontal 0");
+			game.Do("frames 5", "tilt 0.4", "seconds 0.5", "tilt 0");
 			game.Until(() => game.Label("BigTextPanel") == "Great job!");
 			game.Until(() => game.Label("TutorialPanel/Text") == "Tap to jump over the gap.");
+			game.Until(() => Score(game) >= 100);
+			game.Do("tap 420 760");
+			Assert.True(game.Penguin.IsGrounded());
 			game.Until(() => Score(game) >= 104);
-			game.Do("axis Vertical 1", "frames 1", "axis Vertical 0");
+			game.Do("tap");
 			game.Until(() => Score(game) >= 131);
 			Assert.Equal("Great job!", game.Label("BigTextPanel"));
 			game.Until(() => game.Label("TutorialPanel/Text") == "Grab the powerup and smash through the obstacle.");

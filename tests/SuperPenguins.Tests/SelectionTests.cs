@@ -107,7 +107,7 @@ public class SelectionTests
 			Assert.Contains("PlayButton", game.Clickable());
 			Assert.True(Owns<PurplePenguinDescription>());
 			Assert.Equal(1, unlocks);
-			Assert.Equal("superpenguin_fb_feed_03", Player.Find("FeedPostMenu/Icon").GetComponent<UISprite>().spriteName);
+			Assert.Equal("superpenguin_fb_feed_03", Host.Find("FeedPostMenu/Icon").GetComponent<UISprite>().spriteName);
 			game.Do("click FeedPostButton", "frames 5");
 			Assert.Contains("Facebook publish unlock penguin http://www.game-studio.example/penguins/fb/og/og.php?object=item2002", game.Log);
 			Assert.Contains("menus: PlayMenu\n", game.Do("screen"));
