@@ -1,20 +1,11 @@
-// Stand-in for Unity's Matrix4x4.
+// Stand-in for Unity's Matrix4x4: only handed to a material, which keeps no shader values.
 namespace UnityEngine
 {
 	public struct Matrix4x4
 	{
-		public float m00, m01, m02, m03, m10, m11, m12, m13, m20, m21, m22, m23, m30, m31, m32, m33;
-
 		public static Matrix4x4 TRS(Vector3 pos, Quaternion q, Vector3 s)
 		{
-			Vector3 r = q * new Vector3(s.x, 0f, 0f), u = q * new Vector3(0f, s.y, 0f), f = q * new Vector3(0f, 0f, s.z);
-			return new Matrix4x4
-			{
-				m00 = r.x, m01 = u.x, m02 = f.x, m03 = pos.x,
-				m10 = r.y, m11 = u.y, m12 = f.y, m13 = pos.y,
-				m20 = r.z, m21 = u.z, m22 = f.z, m23 = pos.z,
-				m33 = 1f
-			};
+			return new Matrix4x4();
 		}
 	}
 }

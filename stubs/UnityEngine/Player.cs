@@ -16,8 +16,6 @@ namespace UnityEngine
 		static int tick;
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-		public static event Action reset;
-
 		public static IReadOnlyList<GameObject> objects { get { return live; } }
 		public static bool ended { get; private set; }
 
@@ -40,7 +38,7 @@ namespace UnityEngine
 			Application.platform = platform;
 			Directory.CreateDirectory(dataPath);
 			Application.persistentDataPath = dataPath;
-			reset?.Invoke();
+			Social.Reset();
 			return (GameObject)Object.Instantiate(Resources.Load<GameObject>("Main"));
 		}
 

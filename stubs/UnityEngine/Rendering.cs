@@ -1,6 +1,5 @@
 // Stand-in for Unity's renderers, meshes, materials, shaders, text meshes, particle systems and gizmos: data only, nothing is drawn.
 using System;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -62,7 +61,9 @@ namespace UnityEngine
 
 	public class Material : Object
 	{
-		Dictionary<string, object> values = new Dictionary<string, object>();
+		public Texture mainTexture;
+		public Vector2 mainTextureScale = new Vector2(1f, 1f);
+		public Vector2 mainTextureOffset;
 
 		public Material()
 		{
@@ -71,51 +72,25 @@ namespace UnityEngine
 		public Material(Material source)
 		{
 			name = source.name;
-			values = new Dictionary<string, object>(source.values);
-		}
-
-		T Get<T>(string property, T fallback)
-		{
-			object value;
-			return values.TryGetValue(property, out value) ? (T)value : fallback;
-		}
-
-		public Texture mainTexture
-		{
-			get { return Get<Texture>("_MainTex", null); }
-			set { values["_MainTex"] = value; }
-		}
-
-		public Vector2 mainTextureScale
-		{
-			get { return Get("_MainTex_Scale", new Vector2(1f, 1f)); }
-			set { values["_MainTex_Scale"] = value; }
-		}
-
-		public Vector2 mainTextureOffset
-		{
-			get { return Get("_MainTex_Offset", new Vector2(0f, 0f)); }
-			set { values["_MainTex_Offset"] = value; }
+			mainTexture = source.mainTexture;
 		}
 
 		public float GetFloat(string property)
 		{
-			return Get(property, 0f);
+			return 0f;
 		}
 
 		public Vector4 GetVector(string property)
 		{
-			return Get(property, new Vector4(0f, 0f, 0f, 0f));
+			return new Vector4(0f, 0f, 0f, 0f);
 		}
 
 		public void SetVector(string property, Vector4 vector)
 		{
-			values[property] = vector;
 		}
 
 		public void SetMatrix(string property, Matrix4x4 matrix)
 		{
-			values[property] = matrix;
 		}
 	}
 

@@ -139,13 +139,7 @@ namespace UnityEngine
 		static List<Score> reported;
 		static List<Achievement> achievements;
 
-		static Social()
-		{
-			Player.reset += Reset;
-			Reset();
-		}
-
-		static void Reset()
+		internal static void Reset()
 		{
 			user = new LocalUser { id = "G:1", userName = "Player" };
 			friends = new List<UserProfile>();

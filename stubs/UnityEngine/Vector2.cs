@@ -25,20 +25,5 @@ namespace UnityEngine
 
 		public static Vector2 operator -(Vector2 a, Vector2 b) { return new Vector2(a.x - b.x, a.y - b.y); }
 		public static Vector2 operator *(Vector2 a, float d) { return new Vector2(a.x * d, a.y * d); }
-
-		public override bool Equals(object o)
-		{
-			return o is Vector2 v && x == v.x && y == v.y;
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(x, y);
-		}
-
-		public override string ToString()
-		{
-			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1})", x, y);
-		}
 	}
 }

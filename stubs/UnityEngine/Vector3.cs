@@ -85,20 +85,5 @@ namespace UnityEngine
 
 		public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0f); }
 		public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-
-		public override bool Equals(object o)
-		{
-			return o is Vector3 v && x == v.x && y == v.y && z == v.z;
-		}
-
-		public override int GetHashCode()
-		{
-			return HashCode.Combine(x, y, z);
-		}
-
-		public override string ToString()
-		{
-			return string.Format(System.Globalization.CultureInfo.InvariantCulture, "({0:F1}, {1:F1}, {2:F1})", x, y, z);
-		}
 	}
 }

@@ -1,6 +1,5 @@
 // Reads a view (a scene or prefab written as plain XML, see DESIGN section 3) into a template hierarchy.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
@@ -118,52 +117,22 @@ namespace UnityEngine
 			{
 				return value;
 			}
-			if (type.IsEnum)
-			{
-				return Enum.Parse(type, value, true);
-			}
 			if (type.IsPrimitive)
 			{
 				return Convert.ChangeType(value, type, inv);
 			}
-			if (type == typeof(Vector2) || type == typeof(Vector3) || type == typeof(Vector4) || type == typeof(Quaternion) || type == typeof(Color))
+			if (type == typeof(Vector3) || type == typeof(Quaternion))
 			{
 				float[] n = Array.ConvertAll(value.Split(','), s => float.Parse(s, inv));
-				float Get(int i, float d) => i < n.Length ? n[i] : d;
-				if (type == typeof(Vector2))
-				{
-					return new Vector2(Get(0, 0f), Get(1, 0f));
-				}
-				if (type == typeof(Vector3))
-				{
-					return new Vector3(Get(0, 0f), Get(1, 0f), Get(2, 0f));
-				}
-				if (type == typeof(Vector4))
-				{
-					return new Vector4(Get(0, 0f), Get(1, 0f), Get(2, 0f), Get(3, 0f));
-				}
-				if (type == typeof(Quaternion))
-				{
-					return Quaternion.Euler(Get(0, 0f), Get(1, 0f), Get(2, 0f));
-				}
-				return new Color(Get(0, 0f), Get(1, 0f), Get(2, 0f), Get(3, 1f));
+				return type == typeof(Vector3) ? new Vector3(n[0], n[1], n[2]) : Quaternion.Euler(n[0], n[1], n[2]);
 			}
-			if (type.IsArray || type.IsGenericType && type.GetGenericTypeDefinition() == typeof(List<>))
+			if (type.IsArray)
 			{
-				Type element = type.IsArray ? type.GetElementType() : type.GetGenericArguments()[0];
 				string[] items = value.Length == 0 ? new string[0] : value.Split(';');
-				IList list = type.IsArray ? Array.CreateInstance(element, items.Length) : (IList)Activator.CreateInstance(type);
+				Array list = Array.CreateInstance(type.GetElementType(), items.Length);
 				for (int i = 0; i < items.Length; i++)
 				{
-					object item = Parse(element, items[i].Trim(), root, file);
-					if (type.IsArray)
-					{
-						list[i] = item;
-					}
-					else
-					{
-						list.Add(item);
-					}
+					list.SetValue(Parse(type.GetElementType(), items[i].Trim(), root, file), i);
 				}
 				return list;
 			}
@@ -171,12 +140,7 @@ namespace UnityEngine
 			{
 				return Reference(type, value, root, file);
 			}
-			MethodInfo parse = type.GetMethod("Parse", BindingFlags.Public | BindingFlags.Static, null, new[] { typeof(string) }, null);
-			if (parse == null)
-			{
-				throw new FormatException(file + ": cannot read a " + type.Name + " from '" + value + "'");
-			}
-			return parse.Invoke(null, new object[] { value });
+			throw new FormatException(file + ": cannot read a " + type.Name + " from '" + value + "'");
 		}
 
 		static Object Reference(Type type, string value, GameObject root, string file)

@@ -10,16 +10,9 @@ namespace UnityEngine
 
 		public WWW(string url)
 		{
-			try
+			if (url.StartsWith("file://") && File.Exists(url.Substring(7)))
 			{
-				if (!url.StartsWith("file://"))
-				{
-					throw new NotSupportedException("only file:// URLs can be read");
-				}
 				bytes = File.ReadAllBytes(url.Substring(7));
-			}
-			catch (Exception)
-			{
 			}
 		}
 

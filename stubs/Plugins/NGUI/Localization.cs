@@ -10,11 +10,6 @@ public class Localization
 	Dictionary<string, string> strings = new Dictionary<string, string>();
 	string language;
 
-	static Localization()
-	{
-		Player.reset += () => current = null;
-	}
-
 	public static Localization instance
 	{
 		get

@@ -5,11 +5,6 @@ public static class NGUITools
 {
 	public static float soundVolume = 1f;
 
-	static NGUITools()
-	{
-		Player.reset += () => soundVolume = 1f;
-	}
-
 	public static void SetActive(GameObject go, bool state)
 	{
 		go.SetActiveRecursively(state);

@@ -7,27 +7,6 @@ public class UIButtonColor : MonoBehaviour
 	public Color hover = new Color(0.6f, 1f, 0.2f, 1f);
 	public Color pressed = Color.grey;
 	public float duration = 0.2f;
-
-	UIWidget widget;
-	Color normal;
-
-	void OnPress(bool isPressed)
-	{
-		if (!enabled)
-		{
-			return;
-		}
-		if (widget == null)
-		{
-			widget = (tweenTarget != null ? tweenTarget : gameObject).GetComponent<UIWidget>();
-			if (widget == null)
-			{
-				return;
-			}
-			normal = widget.color;
-		}
-		widget.color = isPressed ? pressed : normal;
-	}
 }
 
 public class UIButtonScale : MonoBehaviour
@@ -35,23 +14,6 @@ public class UIButtonScale : MonoBehaviour
 	public Vector3 hover = new Vector3(1.1f, 1.1f, 1.1f);
 	public Vector3 pressed = new Vector3(1.05f, 1.05f, 1.05f);
 	public float duration = 0.2f;
-
-	bool started;
-	Vector3 normal;
-
-	void OnPress(bool isPressed)
-	{
-		if (!enabled)
-		{
-			return;
-		}
-		if (!started)
-		{
-			started = true;
-			normal = transform.localScale;
-		}
-		transform.localScale = isPressed ? Vector3.Scale(normal, pressed) : normal;
-	}
 }
 
 public class UIImageButton : MonoBehaviour

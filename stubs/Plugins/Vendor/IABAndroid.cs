@@ -7,11 +7,6 @@ public static class IABAndroid
 {
 	public static bool testPurchasesSucceed;
 
-	static IABAndroid()
-	{
-		Player.reset += () => testPurchasesSucceed = false;
-	}
-
 	public static void enableLogging(bool shouldEnable)
 	{
 		Debug.Log("IABAndroid.enableLogging " + shouldEnable);

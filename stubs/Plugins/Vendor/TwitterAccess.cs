@@ -14,11 +14,6 @@ namespace Prime31
 		public static event Action<string> twitterLoginFailed;
 		public static event Action<bool> tweetSheetCompleted;
 
-		static TwitterAccess()
-		{
-			Player.reset += () => loggedIn = false;
-		}
-
 		public static bool IsInitialized()
 		{
 			return true;
