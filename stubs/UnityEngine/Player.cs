@@ -16,9 +16,8 @@ namespace UnityEngine
 		static int tick;
 		static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 
-		public static event Action reset;
-
 		public static IReadOnlyList<GameObject> objects { get { return live; } }
+		public static bool ended { get; private set; }
 
 		public static GameObject Start(string dataPath, RuntimePlatform platform = RuntimePlatform.Android, int seed = 0)
 		{
@@ -28,6 +27,7 @@ namespace UnityEngine
 				go.components.ForEach(c => c.destroyed = true);
 			}
 			live.Clear();
+			ended = false;
 			coroutines.Clear();
 			doomed.Clear();
 			Time.Reset();
@@ -38,7 +38,7 @@ namespace UnityEngine
 			Application.platform = platform;
 			Directory.CreateDirectory(dataPath);
 			Application.persistentDataPath = dataPath;
-			reset?.Invoke();
+			Social.Reset();
 			return (GameObject)Object.Instantiate(Resources.Load<GameObject>("Main"));
 		}
 
@@ -49,18 +49,7 @@ namespace UnityEngine
 			Time.deltaTime = frameLength * Time.timeScale;
 			Time.time += Time.deltaTime;
 			Time.realtimeSinceStartup += frameLength;
-			foreach (Component c in Behaviours())
-			{
-				if (c.awoken && !c.started && IsRunning(c))
-				{
-					c.started = true;
-					object result = Call(c, "Start");
-					if (result is IEnumerator routine && c is MonoBehaviour mb)
-					{
-						StartCoroutine(mb, routine);
-					}
-				}
-			}
+			StartPending();
 			Run("Update");
 			foreach (Coroutine co in coroutines.ToArray())
 			{
@@ -81,6 +70,22 @@ namespace UnityEngine
 			coroutines.RemoveAll(co => co.done);
 			DestroyDue();
 			Input.EndFrame();
+		}
+
+		public static void StartPending()
+		{
+			foreach (Component c in Behaviours())
+			{
+				if (c.awoken && !c.started && IsRunning(c))
+				{
+					c.started = true;
+					object result = Call(c, "Start");
+					if (result is IEnumerator routine && c is MonoBehaviour mb)
+					{
+						StartCoroutine(mb, routine);
+					}
+				}
+			}
 		}
 
 		static void DestroyDue()
@@ -120,6 +125,7 @@ namespace UnityEngine
 		public static void Quit()
 		{
 			Broadcast("OnApplicationQuit", null);
+			ended = true;
 		}
 
 		static void Broadcast(string message, object value)
@@ -138,27 +144,6 @@ namespace UnityEngine
 					}
 				}
 			}
-		}
-
-		public static GameObject Find(string nameOrPath)
-		{
-			string[] parts = nameOrPath.Split('/');
-			return live.Find(go =>
-			{
-				if (!go.isActive || go.destroyed)
-				{
-					return false;
-				}
-				Transform t = go.transform;
-				for (int i = parts.Length - 1; i >= 0; i--, t = t.parent)
-				{
-					if (t == null || t.name != parts[i])
-					{
-						return false;
-					}
-				}
-				return true;
-			});
 		}
 
 		static List<Component> Behaviours()
