@@ -123,7 +123,7 @@ public sealed class Game : IDisposable
 
 	public string Music
 	{
-		get { return string.Join(" ", MainController.instance.globalAudioListener.GetComponents<AudioSource>().Where(a => a.isPlaying).Select(a => a.clip.name)); }
+		get { return Lines("playing:")[0].Substring(8).Trim(); }
 	}
 
 	public LocalPlayer player

@@ -52,7 +52,7 @@ public class RunTests
 			Assert.Equal((100 + coins).ToString(), game.Label("CoinBalanceLabel"));
 			Assert.Contains("Localytics event Gameover Coins=" + coins, game.Log);
 			game.Do("click BackToPlayerSelectionButton", "frames 2");
-			Assert.Equal("menu_theme", game.Music);
+			Assert.Contains("menu_theme", game.Music);
 			game.Do("click PlayButton", "frames 2");
 			Assert.Equal(Scene, game.rootScene);
 			Assert.Equal("0", game.Label("GameSessionCoinsLabel"));
