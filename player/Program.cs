@@ -27,7 +27,15 @@ public static class Program
 		while (!Player.ended && (line = Console.ReadLine()) != null)
 		{
 			Console.WriteLine("> " + line);
-			string output = Host.Execute(line.Trim());
+			string output;
+			try
+			{
+				output = Host.Execute(line.Trim());
+			}
+			catch (IndexOutOfRangeException)
+			{
+				output = "missing argument: " + line.Trim();
+			}
 			if (output.Length > 0)
 			{
 				Console.Write(output.EndsWith("\n") ? output : output + "\n");

@@ -107,6 +107,7 @@ public class CoinShopMenu : MenuBase {
 
     private void OnRequestPurchasablePorductsFailed(string error) {
         RemoveRequestPurchasableProductsListeners();
+        GameObjectUtils.SetForceInactive(loadingAnimation, true);
 		DebugUtils.Log ("OnRequestPurchasablePorductsFailed: " + error);
     }
 

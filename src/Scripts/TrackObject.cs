@@ -168,7 +168,7 @@ public class TrackObject
         return distanceToTrackPlane >= 0f;
     }
 
-    public bool IsPointABeforeBOnTrackPath(Vector3 pointA, Vector2 pointB)
+    public bool IsPointABeforeBOnTrackPath(Vector3 pointA, Vector3 pointB)
     {
         Vector3 startPosition = this.GetStartWaypointPosition();
         Vector3 endPosition = this.GetEndWaypointPosition();

@@ -184,6 +184,9 @@ public class AfterRunTests
 			Assert.Contains("Social.ReportScore 602 1\n", game.Log);
 			Assert.Contains("Social.ReportProgress 505 10\n", game.Log);
 			Assert.Contains("Social.ReportProgress 504 2\n", game.Log);
+			game.Do("click ScreenshotButton", "frames 2");
+			Assert.IsType<IOSPlatform>(MainController.instance.platform);
+			Assert.DoesNotContain("EtceteraAndroid", game.Log);
 		}
 	}
 

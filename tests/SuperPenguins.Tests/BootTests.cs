@@ -58,8 +58,14 @@ public class BootTests
 		using (Game game = new Game())
 		{
 			game.Do("click 0", "frames 3");
+			MainController.instance.localPlayer.coins = 1234;
 			game.Do("quit");
-			File.WriteAllBytes(Path.Combine(game.data, "save"), new byte[] { 1, 2, 3 });
+			string save = Path.Combine(game.data, "save");
+			File.WriteAllBytes(save, File.ReadAllBytes(save)[..^4]);
+			game.Start();
+			Assert.Equal(1234, MainController.instance.localPlayer.coins);
+			game.Do("quit");
+			File.WriteAllBytes(save, new byte[] { 1, 2, 3 });
 
 			game.Start();
 			Assert.Equal(0, MainController.instance.localPlayer.coins);

@@ -71,7 +71,8 @@ public class SelectionTests
 			Assert.Equal("YellowPenguinDescription", Swipe(game, -100));
 			Assert.Contains("BuyPenguinLikeButton", game.Clickable());
 			game.Do("click " + Scene, "frames 40");
-			Assert.IsType<NinjaPenguinDescription>(Selected);
+			Assert.IsType<YellowPenguinDescription>(Selected);
+			Assert.Equal("NinjaPenguinDescription", Swipe(game, -100));
 			game.Do("click BuyPenguinCoinShopButton", "frames 5");
 			Assert.Contains("menus: CoinShopMenu", game.Do("screen"));
 			game.Do("click BackButton", "frames 5");
@@ -108,6 +109,12 @@ public class SelectionTests
 			Assert.True(Owns<PurplePenguinDescription>());
 			Assert.Equal(1, unlocks);
 			Assert.Equal("superpenguin_fb_feed_03", Host.Find("FeedPostMenu/Icon").GetComponent<UISprite>().spriteName);
+			MainController.instance.localPlayer.coins = 0;
+			game.Do("click Booster1010", "frames 5");
+			Assert.True(Host.Find("NotEnoughCoinsMenu").transform.position.z < Host.Find("FeedPostMenu").transform.position.z);
+			game.Do("click CloseButton", "frames 5");
+			Assert.True(Host.Find("BgFadePanel").active);
+			MainController.instance.localPlayer.coins = 1000;
 			game.Do("click FeedPostButton", "frames 5");
 			Assert.Contains("Facebook publish unlock penguin http://www.game-studio.example/penguins/fb/og/og.php?object=item2002", game.Log);
 			Assert.Contains("menus: PlayMenu\n", game.Do("screen"));
@@ -181,21 +188,27 @@ public class SelectionTests
 	{
 		using (Game game = new Game())
 		{
-			Open(game, 153000);
+			Open(game, 306000);
 			int purchases = 0;
 			MainController.instance.AddGameEventListener<GameEvents.UpgradePurchaseEvent>(e => purchases++);
 			for (int i = 0; i < 5; i++)
 			{
 				game.Do("click Upgrade302", "frames 2");
 			}
+			Upgrade fishFrenzy = MainController.instance.localPlayer.GetUpgrade(UpgradeDatabase.GetUpgradeDescription<FishFrenzyPowerupUpgradeDescription>());
+			for (float duration = 0; !fishFrenzy.IsFullyUpgraded(); duration = fishFrenzy.GetLatestDuration())
+			{
+				game.Do("click Upgrade303", "frames 2");
+				Assert.True(fishFrenzy.GetLatestDuration() > duration);
+			}
 			string screen = game.Do("screen");
 			Assert.Contains("CoinBalanceLabel: 0", screen);
 			Assert.Contains("Upgrade302/Level: 5/5", screen);
-			Assert.Equal(5, purchases);
+			Assert.Equal(10, purchases);
 			Assert.Contains("label " + Scene + "/UI/AchievementNotification/Name: Maxed Out", screen);
 
 			game.Do("click Upgrade302", "frames 2");
-			Assert.Equal(5, purchases);
+			Assert.Equal(10, purchases);
 			Assert.DoesNotContain("NotEnoughCoinsMenu", game.Do("screen"));
 
 			game.Restart();

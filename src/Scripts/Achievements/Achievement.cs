@@ -97,8 +97,8 @@ namespace Achievements
         public void ReportCurrentProgress()
         {
             needUpload = true;
-            manager.ReportProgress(this);
             uploadInTransit = true;
+            manager.ReportProgress(this);
         }
 
         public bool IsCompleted()

@@ -51,7 +51,7 @@ namespace Achievements
 
         public void ReportProgress(Achievement achievement)
         {
-            if (remoteAchievements.ready)
+            if (remoteAchievements != null && remoteAchievements.ready)
             {
                 remoteAchievements.ReportProgress(achievement);
             }

@@ -46,6 +46,11 @@ public class Prefs
 	
 	public static void SetValue( string key, string value)
 	{
+		if (value == null)
+		{
+			DeleteKey(key);
+			return;
+		}
 		dictionary[key] = value;
 		flushFlag = true;
 	}
@@ -125,8 +130,6 @@ public class Prefs
 	{
 		if (flushFlag)
 		{
-			flushFlag = false;
-			
 			// open memory stream
 			using ( var stream = new MemoryStream())
 			{
@@ -168,6 +171,7 @@ public class Prefs
 					
 					// write stream
 					dataStorage.WriteAllBytes( dictionaryFileName, stream.ToArray());
+					flushFlag = false;
 				}
 			}
 		}

@@ -152,6 +152,7 @@ public class PlayerSelectionScene : MonoBehaviour {
 			// stop current tween transform
 			iTween.Stop(targetCamera.gameObject);
 			lastDragMousePosition = Input.mousePosition;
+			dragSpeed = Vector3.zero;
 		} else {
 			// get closest penguin based on the dragging speed
 			Vector3 cameraPosition = targetCamera.transform.position;

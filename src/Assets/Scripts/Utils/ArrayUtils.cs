@@ -15,7 +15,7 @@ namespace Utils {
 			return -1;
 		}
 	
-		public static T Pop<T>(T[] array) {
+		public static T Pop<T>(ref T[] array) {
 			int length = array.Length;
 			if (length > 0) {
 				T lastElement = array[length - 1];
@@ -25,7 +25,7 @@ namespace Utils {
 			return default(T);
 		}
 	
-		public static T Shift<T>(T[] array) {
+		public static T Shift<T>(ref T[] array) {
 			int length = array.Length;
 			if (length > 0) {
 				T firstElement = array[0];

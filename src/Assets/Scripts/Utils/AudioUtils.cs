@@ -112,7 +112,7 @@ namespace Utils {
 				return !Prefs.GetBool("sound", false);
 			}
 			
-			return !audioSource.isPlaying;
+			return false;
 		}
 	
 		public static void SetMusic(bool on) {

@@ -64,6 +64,7 @@ namespace Utils {
 			if (saveData == null || saveData.Length == 0) {
 				localPlayer = LocalPlayer.CreateDefaultPlayer();
 			} else {
+				localPlayer = null;
 				try {
 					BinaryReader reader = new BinaryReader(new MemoryStream(saveData));
 					localPlayer = LocalPlayer.CreateFromSaveData(reader);
@@ -72,7 +73,9 @@ namespace Utils {
 					DebugUtils.Log(e.Message);
 					DebugUtils.Log(e.StackTrace);
 					
-					localPlayer = LocalPlayer.CreateDefaultPlayer();
+					if (localPlayer == null) {
+						localPlayer = LocalPlayer.CreateDefaultPlayer();
+					}
 				}
 			}
 		}

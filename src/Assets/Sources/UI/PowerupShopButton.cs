@@ -41,7 +41,7 @@ public class PowerupShopButton : PurchaseMenuElement
 				localPlayer.PurchaseItem(item);
 				Utils.GameObjectUtils.SetForceInactive(cancelButton, false);
 
-				if (purchaseMenuBase.defaultBuyAudioClip != null)
+				if (purchaseMenuBase != null && purchaseMenuBase.defaultBuyAudioClip != null)
 				{
 					NGUITools.PlaySound(purchaseMenuBase.defaultBuyAudioClip);
 				}

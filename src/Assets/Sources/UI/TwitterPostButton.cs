@@ -21,11 +21,13 @@ public class TwitterPostButton : MenuElement
 				PostMessage();
 
 			}else{
+				RemoveLoginEvents();
 				TwitterAccess.twitterLoginFailed += LoginFailed;
 				TwitterAccess.twitterLogin += LoggedIn;
 				TwitterAccess.ShowOauthLoginDialog();
 			}
 		}else{
+			TwitterAccess.twitterInitialized -= OnTwitterInitialized;
 			TwitterAccess.twitterInitialized += OnTwitterInitialized;
 		}
 	}

@@ -63,9 +63,9 @@ public class Chartboost
         chartboostBase.CacheInterstitial(location);
     }
     
-    static public void HasCachedInterstitial(string location)
+    static public bool HasCachedInterstitial(string location)
     {
-        chartboostBase.HasCachedInterstitial(location);
+        return chartboostBase.HasCachedInterstitial(location);
     }    
     
     static public void ShowInterstitial(string location)

@@ -40,9 +40,9 @@ public class ChartboostAndroidBase : ChartboostBase
         ChartBoostAndroid.cacheInterstitial(location);
     }
 
-    public override void HasCachedInterstitial(string location)
+    public override bool HasCachedInterstitial(string location)
     {
-        ChartBoostAndroid.hasCachedInterstitial(location);
+        return ChartBoostAndroid.hasCachedInterstitial(location);
     }    
     
     public override void ShowInterstitial(string location)

@@ -61,9 +61,9 @@ public class ChartboostIOS : ChartboostBase
         ChartBoostBinding.cacheInterstitial(location);
     }
 
-    public override void HasCachedInterstitial(string location)
+    public override bool HasCachedInterstitial(string location)
     {
-        ChartBoostBinding.hasCachedInterstitial(location);
+        return ChartBoostBinding.hasCachedInterstitial(location);
     }    
     
     public override void ShowInterstitial(string location)

@@ -119,6 +119,11 @@ public class GiantPowerup : ActivePowerup
 
     void OnImpactDestroy()
     {
+        if (upgrade == null)
+        {
+            return;
+        }
+
         var getFishFromDestroyingObstableUpgradeComponent = upgrade.GetLatestAppearingUpgradeComponent<GetFishFromDestroyingObstableUpgradeComponent>();
 
         if (getFishFromDestroyingObstableUpgradeComponent != null)

@@ -140,7 +140,7 @@ public class MonsterController : MonoBehaviour
 		offGroundFrameCount = 0;
 
 		// Reset sliding variables.
-		slidingTimer = 0f;
+		StopSliding();
 
 		// Reset input.
 		invincible = false;
@@ -336,7 +336,7 @@ public class MonsterController : MonoBehaviour
 			} 
 			else 
 			{
-				if (controller.velocity.y <= 0) 
+				if (controller.velocity.y > 0) 
 				{
 					PlayAnimation("jump");
 				} 

@@ -15,8 +15,11 @@ public class FishIcon : MonoBehaviour
 		thisTransform = transform;
 		iconSprite = GetComponent<UISprite>();
 
-		coinsLabel.text = "0";
-		maxCharWidth = coinsLabel.relativeSize.x;
+		if(coinsLabel != null)
+		{
+			coinsLabel.text = "0";
+			maxCharWidth = coinsLabel.relativeSize.x;
+		}
 	}
 
 	// Update is called once per frame

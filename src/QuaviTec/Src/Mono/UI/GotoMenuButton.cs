@@ -9,7 +9,7 @@ public class GotoMenuButton : MenuElement
     {
         if (gotoMenu != null)
         {
-            menuBase.ActivateNextMenu(gotoMenu, true, false);
+            menuBase.ActivateNextMenu(gotoMenu, hideCurrentMenu, false);
         }
     }
 }

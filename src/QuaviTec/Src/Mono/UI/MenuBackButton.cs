@@ -4,11 +4,11 @@ public class MenuBackButton : MenuElement
 {
     public void OnClick()
     {
-        if (menuBase != null)
+        if (menuBase != null && menuBase.prevMenu != null)
         {
             menuBase.BackToPreviousMenu();
         }
-        else
+        else if (menuBase != null)
         {
             menuBase.Deactivate();
         }

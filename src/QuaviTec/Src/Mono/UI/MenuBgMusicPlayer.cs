@@ -11,7 +11,10 @@ public class MenuBgMusicPlayer : MonoBehaviour
     {
         if (bgMusicAudioClip != null)
         {
-            bgMusicAudioSource = MainController.instance.FindGlobalAudioSource(interludeAudioClip.name);
+            if (interludeAudioClip != null)
+            {
+                bgMusicAudioSource = MainController.instance.FindGlobalAudioSource(interludeAudioClip.name);
+            }
             if (bgMusicAudioSource == null)
             {
                 bgMusicAudioSource = MainController.instance.FindGlobalAudioSource(bgMusicAudioClip.name);

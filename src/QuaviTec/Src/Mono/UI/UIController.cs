@@ -127,7 +127,7 @@ public class UIController : MonoBehaviour
             if (menu.gameObject.active)
             {
                 float z = menu.transform.position.z;
-                if (z > topZ)
+                if (z < topZ)
                 {
                     topZ = z;
                 }
@@ -145,7 +145,7 @@ public class UIController : MonoBehaviour
             if (menu.gameObject.active)
             {
                 float z = menu.transform.position.z;
-                if (z > topZ && menu.fadeBackground == fadeBackground)
+                if (z < topZ && menu.fadeBackground == fadeBackground)
                 {
                     topZ = z;
                     topMenu = menu;

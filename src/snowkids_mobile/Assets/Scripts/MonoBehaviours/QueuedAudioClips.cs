@@ -12,7 +12,7 @@ public class QueuedAudioClips : MonoBehaviour {
 	}
 
 	private IEnumerator WaitToPlayNextAudio() {
-		if (audioSource.clip != null) {
+		if (audioSource != null && audioSource.clip != null) {
 			yield return StartCoroutine(Utils.AudioUtils.WaitForAudioSourceEnd(audioSource));
 		}
 
@@ -26,7 +26,7 @@ public class QueuedAudioClips : MonoBehaviour {
 
 				Destroy(this);
 			} else {
-				Utils.ArrayUtils.Shift(queuedAudioClips);
+				Utils.ArrayUtils.Shift(ref queuedAudioClips);
 			}
 
 			StartCoroutine(WaitToPlayNextAudio());

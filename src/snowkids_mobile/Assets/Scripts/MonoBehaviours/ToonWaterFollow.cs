@@ -44,7 +44,7 @@ public class ToonWaterFollow : MonoBehaviour {
 		transform.position = new Vector3(Utils.MathUtils.SnapToValue(target.position.x - size.x / 2.0f + size.x / 2.0f * forward.x,
 																	 planeSegmentWidth.x),
 										transform.position.y,
-										Utils.MathUtils.SnapToValue(target.position.z - size.x / 2.0f + size.x / 2.0f * forward.z,
+										Utils.MathUtils.SnapToValue(target.position.z - size.z / 2.0f + size.z / 2.0f * forward.z,
 																	 planeSegmentWidth.y)
 										);
 

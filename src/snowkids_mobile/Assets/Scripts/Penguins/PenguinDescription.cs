@@ -49,6 +49,6 @@ public class PenguinDescription : Description {
 	}
   
   public bool ContainsRequirement<T>() where T : Requirement {
-    return unlockRequirement.ContainsRequirement(typeof(T));
+    return unlockRequirement != null && unlockRequirement.ContainsRequirement(typeof(T));
   }
 }

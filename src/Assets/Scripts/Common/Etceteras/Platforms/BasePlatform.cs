@@ -4,7 +4,17 @@ using System.IO;
 public abstract class BasePlatform {
 	
 	public static BasePlatform CreatePlatform() {
-		return new AndroidPlatform();
+		switch (Application.platform) {
+		case RuntimePlatform.Android:
+			return new AndroidPlatform();
+		case RuntimePlatform.IPhonePlayer:
+			return new IOSPlatform();
+		case RuntimePlatform.OSXWebPlayer:
+		case RuntimePlatform.WindowsWebPlayer:
+			return new WebPlatform();
+		default:
+			return new NullPlatform();
+		}
 	}
 
 	public virtual void AskForReview(int launchCount, int hoursUntilFirstPrompt, int hoursBetweenPrompts, string title, string message, string iTunesAppId, string appPackageName) {

@@ -16,7 +16,7 @@ namespace Upgrades.Descriptions
 				new UpgradeLevelDescription(1, 500, "UpgradeFishFrenzy1", new DurationUpgradeComponent(5)),
 				new UpgradeLevelDescription(2, 2500, "UpgradeFishFrenzy2", new DurationUpgradeComponent(6)),
 				new UpgradeLevelDescription(3, 10000, "UpgradeFishFrenzy3", new DurationUpgradeComponent(7)),
-				new UpgradeLevelDescription(4, 40000, "UpgradeFishFrenzy4", new DurationUpgradeComponent(18)),
+				new UpgradeLevelDescription(4, 40000, "UpgradeFishFrenzy4", new DurationUpgradeComponent(8)),
 				new UpgradeLevelDescription(5, 100000, "UpgradeFishFrenzy5", new DurationUpgradeComponent(10)),
 			};
 		}
