@@ -174,7 +174,7 @@ public class TrackObject
         Vector3 endPosition = this.GetEndWaypointPosition();
 
         float tA = MathUtils.GetTOnLine(endPosition, startPosition, pointA);
-        float tB = MathUtils.GetTOnLine(endPosition, startPosition, (Vector3)pointB);
+        float tB = MathUtils.GetTOnLine(endPosition, startPosition, pointB);
 
         return tA < tB;
     }

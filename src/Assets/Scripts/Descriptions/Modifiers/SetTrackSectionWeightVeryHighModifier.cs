@@ -7,7 +7,7 @@ namespace Modifiers {
 		}
 
 		public override float Apply(float valueToModify, LevelContext levelContext) {
-			return 400.0f;
+			return TrackSections.TrackSectionWeightConstants.WEIGHT_VERY_HIGH;
 		}
 	}
 }
