@@ -1,4 +1,4 @@
-// Reads a view (a scene or prefab written as plain XML, see DESIGN section 3) into a template hierarchy.
+// Reads a view (a scene or prefab written as plain XML) into a template hierarchy.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

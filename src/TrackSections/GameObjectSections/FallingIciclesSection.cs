@@ -26,10 +26,10 @@ namespace TrackSections {
 				for (int i = 0; i < fallingIciclesSectionDescription.iciclesToFall; i++) {
 					GameObject icicle = RandomUtils.PickRandomFromArray(iciclesToShowList);
 					iciclesToShowList.Remove(icicle);
-					TrackObjectAnimationPlayer tjap = icicle.AddComponent<TrackObjectAnimationPlayer>();
-					tjap.animationName = fallingIciclesSectionDescription.animationName;
-					tjap.requirement = new DistanceToPlayerRequirement(fallingIciclesSectionDescription.distanceToPlayer, icicle.transform);
-					tjap.restoreScale = icicle.transform.localScale;
+					TrackObjectAnimationPlayer animationPlayer = icicle.AddComponent<TrackObjectAnimationPlayer>();
+					animationPlayer.animationName = fallingIciclesSectionDescription.animationName;
+					animationPlayer.requirement = new DistanceToPlayerRequirement(fallingIciclesSectionDescription.distanceToPlayer, icicle.transform);
+					animationPlayer.restoreScale = icicle.transform.localScale;
 					icicle.transform.localScale = Vector3.zero;
 				}
 			}

@@ -16,8 +16,8 @@ namespace TrackSections {
 		public override void initialize(LevelContext levelContext) {
 			base.initialize(levelContext);
 			List<GameObject> group = GameObjectUtils.FindChildrenListWithName(gameObject, randomGroupSectionDescription.groupName, 0);
-			int extraGroupsToRemove = RandomUtils.RangeInt(randomGroupSectionDescription.minGroupsToShow, randomGroupSectionDescription.maxGroupsToShow + 1);
-			int numberOfGroupsToRemove = MathUtils.MaxInt2(0, group.Count - extraGroupsToRemove);
+			int groupsToShow = RandomUtils.RangeInt(randomGroupSectionDescription.minGroupsToShow, randomGroupSectionDescription.maxGroupsToShow + 1);
+			int numberOfGroupsToRemove = MathUtils.MaxInt2(0, group.Count - groupsToShow);
 			for (int i = 0; i < numberOfGroupsToRemove; i++) {
 				GameObject groupObj = RandomUtils.PickRandomFromArray(group);
 				group.Remove(groupObj);
