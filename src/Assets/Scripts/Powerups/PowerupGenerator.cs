@@ -43,8 +43,8 @@ public class PowerupGenerator {
     
     public static PowerupDescription[] GetInShopPowerupDescriptions()
     {
-    	List<PowerupDescription> ingamePowerupDescriptions = powerupDescriptions.FindAll( delegate( PowerupDescription powerupDescription ) { return MatchInShopPowerupDescription( powerupDescription); } );
-    	return ingamePowerupDescriptions.ToArray();
+    	List<PowerupDescription> inShopPowerupDescriptions = powerupDescriptions.FindAll( delegate( PowerupDescription powerupDescription ) { return MatchInShopPowerupDescription( powerupDescription); } );
+    	return inShopPowerupDescriptions.ToArray();
     }
     
     private static bool MatchInShopPowerupDescription( PowerupDescription powerupDescription) 
