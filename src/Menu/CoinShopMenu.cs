@@ -98,8 +98,8 @@ public class CoinShopMenu : MenuBase {
                 menuEntryGameObject = GameObjectUtils.InstantiateGameObject(coinShopEntryPrefab.gameObject, coinShopEntryGrid.transform);
             }
             menuEntryGameObject.name = (coinPackEntryIndex++).ToString();
-            CoinShopEntry gameSlotMenuEntry = menuEntryGameObject.GetComponent<CoinShopEntry>();
-            gameSlotMenuEntry.SetCoinPack(coinPack);
+            CoinShopEntry coinShopEntry = menuEntryGameObject.GetComponent<CoinShopEntry>();
+            coinShopEntry.SetCoinPack(coinPack);
         }
 
         ResetPosition();

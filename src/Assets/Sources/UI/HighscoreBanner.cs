@@ -4,13 +4,13 @@ public class HighscoreBanner : MonoBehaviour
 {
 	void Update()
 	{
-		float themHighScore = MainController.instance.localPlayer.highScore;
+		float highScore = MainController.instance.localPlayer.highScore;
 		
-		if(themHighScore > 0){
+		if(highScore > 0){
 
 			float currentScore = MainGame.instance.score;
 
-			if(currentScore > themHighScore){
+			if(currentScore > highScore){
 				ShowBanner();
 				enabled = false;
 			}
