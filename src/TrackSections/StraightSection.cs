@@ -16,7 +16,7 @@ namespace TrackSections {
 		private int generateLength(LevelContext levelContext) {
 			int max = getMaxTrackSectionLength(levelContext);
 			int min = getMinTrackSectionLength(levelContext);
-			return (int)(Mathf.FloorToInt(UnityEngine.Random.value * (max - min)) + min);
+			return Mathf.FloorToInt(UnityEngine.Random.value * (max - min)) + min;
 		}
 		
 		public override void initialize(LevelContext levelContext) {

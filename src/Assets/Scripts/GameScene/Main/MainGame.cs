@@ -313,15 +313,15 @@ public class MainGame : MonoBehaviour
 	private void CreateMissingTrackSections ()
 	{
 		var loopProtection = 1;
-		var visibleTrackLengthToCreate = GetVisibleTrackSectionHorizontalLength();
+		var currentVisibleTrackLength = GetVisibleTrackSectionHorizontalLength();
 		
-		while (visibleTrackLengthToCreate < visibleTrackLength && activeTrackSections.Count < maxSections && loopProtection-- > 0)
+		while (currentVisibleTrackLength < visibleTrackLength && activeTrackSections.Count < maxSections && loopProtection-- > 0)
 		{
 			var trackSection = trackGenerator.generateNextTrackSection(levelContext);
 			
 			AddNextActiveTrackSection(trackSection);
 
-			visibleTrackLengthToCreate += trackSection.GetHorizontalLength();
+			currentVisibleTrackLength += trackSection.GetHorizontalLength();
 		}
 	}
 
